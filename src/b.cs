@@ -1,0 +1,32 @@
+/*
+ * cargarBarra keeps a 0..100 charge that drains one point per call. It refills from accelerometer
+ * motion on Android or iPhone, or from mouse motion elsewhere, and is copied into
+ * cerrarAplicacion.capelordMana.
+ */
+using UnityEngine;
+using System;
+
+[Serializable]
+public class b : MonoBehaviour {
+	public  float chargeDifficultyFactor = 3.4f;
+	private Vector3 previousPos;
+	private int chargePercentage;
+	public virtual void cargarBarra(){
+		chargePercentage -= 1;
+		 Vector3 acelerar;
+		acelerar =new Vector3();
+		if (Application.platform == RuntimePlatform.Android||Application.platform == RuntimePlatform.IPhonePlayer) {
+			acelerar = Input.acceleration;
+		} else {
+			acelerar =  Input.mousePosition;
+		}
+		float temp8= Vector3.Distance (previousPos,acelerar);
+		// Truncation drops gains under one point. For example, 100 pixels at deltaTime 0.016 adds
+		// 0.47, so 50 still falls to 49.
+		chargePercentage =  (int)(chargePercentage+temp8*Time.deltaTime/chargeDifficultyFactor);
+		chargePercentage = Mathf.Clamp (chargePercentage, 0, 100);
+	
+		previousPos = acelerar;
+		cerrarAplicacion.capelordMana = chargePercentage;
+	}
+}

@@ -1,0 +1,38 @@
+/*
+ * Each frame, places the camera distance2 behind and distanceAltura above a focus point, rotated
+ * by target's yaw, and aims it at that point. The focus point is the target's position plus
+ * camaraX, camaraY and camaraZ. camaraMenu rewrites both distances.
+ */
+using UnityEngine;
+using System;
+
+[Serializable]
+public class camaraControlador : MonoBehaviour {
+	public  Transform target;
+	public  double smooth = 0.3f;
+	public  double distance2 = 200;
+	public  double distanceAltura = 0.3f;	
+	public  double camaraY;
+	public  double camaraX;
+	public  double camaraZ;
+	private double yVelocity;
+	public  int distanceMin = 6;
+	public  int distanceMax = 500;
+
+	public virtual void Update () {
+		float yAngle = target.eulerAngles.y;
+		float x1 = (float)(target.position.x + camaraX );
+		float y1 = (float)(target.position.y + camaraY);
+		Vector3 temp1;
+		Vector3 temp2;
+		Vector3 temp3 = target.position;
+		temp1 = new Vector3(x1, y1 , (float)(temp3.z + camaraZ));
+		temp2 = temp1;
+		// distance2 is truncated and then clamped. For example, 38.7 becomes 38, and 1000 becomes
+		// 500 with the default maximum.
+		distance2 = Mathf.Clamp((int)distance2,distanceMin,distanceMax);
+		temp2 +=  Quaternion.Euler(0 , (float)yAngle, 0) * new Vector3(0 , (float)distanceAltura , (float)(-distance2));
+		transform.position = temp2;
+		transform.LookAt(temp1);
+	}
+}
