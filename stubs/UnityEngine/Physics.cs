@@ -197,7 +197,18 @@ namespace UnityEngine
 					now.Add((own, other));
 					if (other.rigidbody == null && !body.isKinematic)
 					{
-						g.transform.position = before;
+						// Back toward the place before the step, halving the way, to stop where
+						// the boxes touch.
+						Vector3 free = before, blocked = g.transform.position;
+						for (int i = 0; i < 8; i++)
+						{
+							g.transform.position = (free + blocked) * 0.5f;
+							if (other.Overlaps(own))
+								blocked = g.transform.position;
+							else
+								free = g.transform.position;
+						}
+						g.transform.position = free;
 						body.velocity = Vector3.zero;
 					}
 					Vector3 point = other.ClosestPoint(centre);
