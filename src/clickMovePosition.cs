@@ -161,7 +161,7 @@ public class clickMovePosition : MonoBehaviour
 
     public virtual void presionandoMouse()
     {
-        if (!ensimaDePaneles)
+        if (!EscenarioDatos.ensimaDePaneles)
         {
             if (Input.GetKeyDown(KeyCode.Mouse0) && estadoAtaque != 1 && segundos == 0 && !poderUsando)
             {

@@ -35,7 +35,7 @@ public class clickMoveRotation : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!clickMovePosition.ensimaDePaneles)
+        if (!EscenarioDatos.ensimaDePaneles)
         {
             animaciones = (animacionPlayer) modelo.gameObject.GetComponent(typeof (animacionPlayer));
 

@@ -164,6 +164,17 @@ public class players : MonoBehaviour
 		if(objeto=="canon")canon.active=false;
 	}
 	
+	///llamarFuncion enciende y apaga el laser.
+	public virtual void activarArma()
+	{
+		estados="laser";
+	}
+	
+	public virtual void detenerArma()
+	{
+		estados="ApagarLaser";
+	}
+	
 	public virtual void solatarEnergia( int cantidadT, Transform posicion)
 	{
         MainCamera = GameObject.Find("Main Camera");

@@ -25,6 +25,30 @@ public abstract class SceneTest
 		return t;
 	}
 
+	// A model as the units carry it: an Animation and an animacionPlayer with every clip named.
+	protected static animacionPlayer Model(string name)
+	{
+		GameObject g = new GameObject(name);
+		g.AddComponent<Animation>();
+		animacionPlayer player = g.AddComponent<animacionPlayer>();
+		foreach (System.Reflection.FieldInfo f in typeof(animacionPlayer).GetFields())
+		{
+			if (f.FieldType == typeof(AnimationClip))
+				f.SetValue(player, new AnimationClip { name = f.Name });
+		}
+		return player;
+	}
+
+	// "Main Camera" at the position, looking at the point.
+	protected static Camera MainCamera(Vector3 position, Vector3 lookAt)
+	{
+		GameObject g = new GameObject("Main Camera");
+		g.tag = "MainCamera";
+		g.transform.position = position;
+		g.transform.LookAt(lookAt);
+		return g.AddComponent<Camera>();
+	}
+
 	protected static void AssertColor(Color expected, Color actual)
 	{
 		Assert.Equal(expected.r, actual.r, 3);
