@@ -89,15 +89,6 @@ public class PhysicsTests : SceneTest
 		Assert.Equal(1, Count("blood0(Clone)") + Count("blood1(Clone)"));
 	}
 
-	static int Count(string name)
-	{
-		GameObject g = GameObject.Find(name);
-		if (g == null)
-			return 0;
-		g.name = "counted";
-		return 1 + Count(name);
-	}
-
 	[Fact]
 	public void DetectarCollsionFlagsOnlyEnemyContacts()
 	{

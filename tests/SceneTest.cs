@@ -49,6 +49,28 @@ public abstract class SceneTest
 		return g.AddComponent<Camera>();
 	}
 
+	protected static Texture2D[] Textures(int count)
+	{
+		Texture2D[] textures = new Texture2D[count];
+		for (int i = 0; i < count; i++)
+			textures[i] = new Texture2D(1, 1) { name = "texture" + i };
+		return textures;
+	}
+
+	// How many live objects have the name (renaming each one found).
+	protected static int Count(string name)
+	{
+		int n = 0;
+		for (GameObject g = GameObject.Find(name); g != null; g = GameObject.Find(name), n++)
+			g.name = "counted " + name;
+		return n;
+	}
+
+	protected static void AssertNear(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 1e-3f, "expected " + expected + ", got " + actual);
+	}
+
 	protected static void AssertColor(Color expected, Color actual)
 	{
 		Assert.Equal(expected.r, actual.r, 3);
