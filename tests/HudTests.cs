@@ -251,13 +251,8 @@ public class HudTests : SceneTest
 		generalesArea.activandoSecuencias = generalesArea.cambiandoCamaras = false;
 		generalesArea.cambiarJugadores = true;
 		generalesArea.Seleccionado = "Player";
-		apagarRetrato portrait = Gui("portrait", 100, 100, 50, 50).gameObject.AddComponent<apagarRetrato>();
-		portrait.id = "Cendala";
+		apagarRetrato portrait = Portrait("Cendala");
 		portrait.activo = true;
-		portrait.textura = new Texture2D(1, 1);
-		portrait.borde = Gui("borde", 0, 0, 1, 1).gameObject;
-		portrait.mana = Gui("mana", 0, 0, 1, 1).gameObject;
-		portrait.vida = Gui("vida", 0, 0, 1, 1).gameObject;
 		portrait.colorPrendido = One;
 		portrait.colorApagado = Two;
 		Host.Frame(0.1f);

@@ -49,6 +49,18 @@ public abstract class SceneTest
 		return g.AddComponent<Camera>();
 	}
 
+	// A character portrait with its frame and bars, as the battle HUD holds it.
+	protected static apagarRetrato Portrait(string id)
+	{
+		apagarRetrato portrait = Gui("portrait " + id, 100, 100, 50, 50).gameObject.AddComponent<apagarRetrato>();
+		portrait.id = id;
+		portrait.textura = new Texture2D(1, 1);
+		portrait.borde = Gui("borde", 0, 0, 1, 1).gameObject;
+		portrait.mana = Gui("mana", 0, 0, 1, 1).gameObject;
+		portrait.vida = Gui("vida", 0, 0, 1, 1).gameObject;
+		return portrait;
+	}
+
 	protected static Texture2D[] Textures(int count)
 	{
 		Texture2D[] textures = new Texture2D[count];

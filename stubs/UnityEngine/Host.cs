@@ -23,6 +23,8 @@ namespace UnityStandIn
 
 		public static void Reset()
 		{
+			foreach (GameObject g in objects.ToArray())
+				DestroyNow(g);
 			objects.Clear();
 			destroys.Clear();
 			hovered.Clear();

@@ -1,0 +1,215 @@
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+// Jobs 45-48: the battle of generalesArea driving players units, and the two scripted sequences.
+public class BattleTests : SceneTest
+{
+	static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }
+
+	static GameObject Child(GameObject parent, string name, float x, float y, float z)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.parent = parent.transform;
+		g.transform.localPosition = new Vector3(x, y, z);
+		return g;
+	}
+
+	// A unit prefab as the level holds it: a 1x2x1 box, its model turning toward targets with the
+	// weapon point and the sight lines in front, follower and camera marks, four key points.
+	static GameObject Unit(string name, GameObject effect, GameObject projectile)
+	{
+		GameObject root = new GameObject(name);
+		root.AddComponent<Collider>().size = new Vector3(1, 2, 1);
+		players p = root.AddComponent<players>();
+		p.nombre = name;
+		p.modelo = Child(root, "modelo", 0, 0, 0);
+		p.modeloAnimado = Model("modeloAnimado").gameObject;
+		p.modeloAnimado.transform.parent = p.modelo.transform;
+		p.efectoEnArma = p.efectoEnArma2 = p.puntoEfectoCorrer = Child(p.modelo, "efectoEnArma", 0, 0.5f, 0.8f).transform;
+		p.vistaTransform = new Transform[] { Child(p.modelo, "vista0", 0, 0.5f, 0).transform, Child(p.modelo, "vista1", 0, 0.5f, 2).transform,
+			Child(p.modelo, "vista2", -0.6f, 0.5f, 2).transform, Child(p.modelo, "vista3", 0.6f, 0.5f, 2).transform };
+		p.merc1poscion = Child(root, "merc1", -3, 0, -3).transform;
+		p.merc2poscion = Child(root, "merc2", 3, 0, -3).transform;
+		p.camaraPosicion = Child(root, "camaraPosicion", 0, 20, 0).transform;
+		p.escape1 = Child(root, "escape1", -1.5f, 0, 0).transform;
+		p.escape2 = Child(root, "escape2", 1.5f, 0, 0).transform;
+		p.puntosClaveEnemigos = new Transform[] { p.escape1, p.escape2, Child(root, "key3", 0, 0, 1.5f).transform, Child(root, "key4", 0, 0, -1.5f).transform };
+		p.apoyosTrepar = new Transform[7];
+		for (int i = 0; i < 7; i++)
+			p.apoyosTrepar[i] = Child(root, "apoyo" + i, i % 2, 2, 1).transform;
+		p.sombra = Child(root, "sombra", 0, 0, 0);
+		p.habilidadesObjetos = new GameObject[] { effect, projectile };
+		p.habilidadesVelocidad = new int[] { 0, 20 };
+		p.habilidadesCoste = new int[] { 0, 10 };
+		p.habilidadesIcon = Textures(2);
+		p.efectoPosicionMarca = p.EfectoSonido = effect;
+		return Host.Prefab(root);
+	}
+
+	static Transform[] Points(params float[] xz)
+	{
+		Transform[] points = new Transform[xz.Length / 2];
+		for (int i = 0; i < points.Length; i++)
+			(points[i] = new GameObject("point" + i).transform).position = new Vector3(xz[2 * i], 1, xz[2 * i + 1]);
+		return points;
+	}
+
+	// The level: ground with its top at y 1, the camera looking down with generalesArea, three
+	// players, the monsters, three panels, lights and the energy orb.
+	static generalesArea Battle(int monsters, bool sinintro)
+	{
+		generalesArea.cambiarId = 0;
+		generalesArea.creandoPlayers = false;
+		GameObject ground = new GameObject("ground");
+		ground.transform.position = new Vector3(0, 0.5f, 0);
+		ground.AddComponent<Collider>().size = new Vector3(400, 1, 400);
+		GameObject effect = Prefab("effect");
+		GameObject projectile = new GameObject("projectile");
+		projectile.AddComponent<Collider>().size = new Vector3(0.2f, 0.2f, 0.2f);
+		projectile.AddComponent<Rigidbody>().useGravity = false;
+		projectile.AddComponent<armas>().explosion = effect;
+		Host.Prefab(projectile);
+		GameObject energy = new GameObject("energy");
+		energy.AddComponent<Collider>().size = new Vector3(0.3f, 0.3f, 0.3f);
+		energy.AddComponent<Rigidbody>();
+		energy.AddComponent<bolasEnergia>().Sonido = effect;
+		Host.Prefab(energy);
+
+		Camera camera = MainCamera(new Vector3(0, 21, 0), new Vector3(0, 1, 0.001f));
+		generalesArea area = camera.gameObject.AddComponent<generalesArea>();
+		area.modelos = new GameObject[] { Unit("Capelord", effect, projectile), Unit("Cendala", effect, projectile), Unit("Soldado", effect, projectile) };
+		area.modelosMonstruos = new GameObject[] { Unit("Monstruo", effect, projectile) };
+		area.posicionesPlayers = Points(0, 0, -3, -3, 3, -3);
+		area.posicionesMonstruos = Points(0, 30, 10, 30);
+		area.numeroDeMonstruosCrear = monsters;
+		area.panelesTemp = new GameObject[] { Gui("panel0", 0, 0, 40, 40).gameObject, Gui("panel1", 40, 0, 40, 40).gameObject, Gui("panel2", 80, 0, 40, 40).gameObject };
+		area.luces = Add<Light>("luces").gameObject;
+		area.spotLigh = new GameObject("spot");
+		area.spotLigh.active = false;
+		area.energia = energy;
+		area.sinintro = sinintro;
+		return area;
+	}
+
+	static players Unit(int id) { return generalesArea.jugadores[id].GetComponent<players>(); }
+	static players Monster(int id) { return generalesArea.monstruos[id].GetComponent<players>(); }
+
+	// Where the main camera sees a world point.
+	static Vector3 ScreenOf(Vector3 world)
+	{
+		Transform camera = Camera.main.transform;
+		Vector3 local = Quaternion.Inverse(camera.rotation) * (world - camera.position);
+		float h = (float)System.Math.Tan(30 * Mathf.Deg2Rad);
+		return new Vector3((local.x / (local.z * h * 800 / 480f) + 1) * 400, (local.y / (local.z * h) + 1) * 240, 0);
+	}
+
+	static void Click(Vector3 world)
+	{
+		Vector3 p = ScreenOf(world);
+		ClickAt(p.x, p.y);
+	}
+
+	static void ClickAt(float x, float y)
+	{
+		Host.MouseAt(x, y);
+		Host.KeyDown(KeyCode.Mouse0);
+		Host.Frame(0.05f);
+		Host.KeyUp(KeyCode.Mouse0);
+		Host.Frame(0.05f);
+	}
+
+	[Fact]
+	public void GeneralesAreaSpawnsSwitchesFollowsAndEndsTheBattle()
+	{
+		generalesArea area = Battle(2, true);
+		Host.Run(1.9f, 0.05f);
+		Assert.False(generalesArea.jugadores[0]);
+		Host.Run(0.2f, 0.05f);
+		Assert.Equal(new string[] { "personaje", "mercenario", "mercenario" }, new string[] { Unit(0).tipoUnidad, Unit(1).tipoUnidad, Unit(2).tipoUnidad });
+		Assert.Equal("JugadorTag", generalesArea.jugadores[2].tag);
+		Assert.Equal(8, generalesArea.jugadores[2].layer);
+		Assert.Equal(2, Unit(2).id);
+		Assert.Equal("EnemigosTag", generalesArea.monstruos[1].tag);
+		Assert.Equal(9, generalesArea.monstruos[1].layer);
+		Assert.Equal(new object[] { 1.0, "enemigo" }, new object[] { Monster(1).id, Monster(1).tipoUnidad });
+		Host.Frame(0.05f);
+		Assert.Equal(generalesArea.jugadores[0].transform, area.transform.parent);
+
+		Host.KeyDown(KeyCode.Tab);
+		Host.Frame(0.05f);
+		Host.KeyUp(KeyCode.Tab);
+		Host.Frame(0.1f);
+		Assert.Equal("personaje", Unit(1).tipoUnidad);
+		Assert.Equal("mercenario", Unit(0).tipoUnidad);
+		Assert.True(generalesArea.cambiandoCamaras);
+		Assert.InRange(Vector3.Distance(area.transform.position, Unit(1).camaraPosicion.position), 2f, 4f);
+		Host.Run(1f, 0.05f);
+		Assert.Equal(generalesArea.jugadores[1].transform, area.transform.parent);
+		AssertNear(Unit(1).camaraPosicion.position, area.transform.position);
+
+		generalesArea.jugadoresActuales = 3;
+		Unit(0).vida = Unit(1).vida = Unit(2).vida = 0;
+		Host.Frame(0.05f);
+		Assert.True(generalesArea.gameOver);
+		Assert.True(area.spotLigh.active);
+		Assert.Equal(0, area.luces.light.intensity);
+		Host.Run(5.9f, 0.05f);
+		Assert.Equal("", Application.loadedLevelName);
+		Host.Run(0.2f, 0.05f);
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PlayersWalkFightWithMeleeAndPowerAndCollectOrbs()
+	{
+		Battle(1, true);
+		Host.Run(2.1f, 0.05f);
+		players hero = Unit(0), monster = Monster(0);
+		monster.evento = true;
+		monster.estados = "espera";
+		Click(new Vector3(5, 1, 5));
+		Assert.Equal("corriendo", hero.estados);
+		Host.Run(1.5f, 0.05f);
+		AssertNear(new Vector3(5, 1, 5), hero.transform.position);
+		Assert.Equal("espera", hero.estados);
+
+		monster.transform.position = new Vector3(5, 1, 15);
+		Host.KeyDown(KeyCode.Alpha2);
+		Host.Frame(0.05f);
+		Host.KeyUp(KeyCode.Alpha2);
+		Assert.Equal(1, hero.HabilidadActual);
+		Assert.Equal(hero.habilidadesIcon[1], generalesArea.paneles[0].guiTexture.texture);
+		Click(new Vector3(5, 2, 15));
+		Host.Run(0.4f, 0.05f);
+		GameObject shot = GameObject.Find("projectile(Clone)");
+		Assert.Equal(new object[] { "PoderJugadorTag", 10, 50.0 }, new object[] { shot.tag, shot.layer, shot.GetComponent<armas>().dano });
+		Assert.Equal(90, hero.mana);
+		Host.Run(1f, 0.05f);
+		Assert.False(shot);
+		Assert.Equal(50, monster.vida);
+
+		Host.Run(1f, 0.05f);
+		ClickAt(20, 20);
+		Assert.Equal(0, hero.HabilidadActual);
+		monster.transform.position = new Vector3(5, 1, 6.8f);
+		Host.Run(0.5f, 0.05f);
+		int before = monster.vida;
+		Click(new Vector3(5, 2, 6.8f));
+		Host.Run(0.5f, 0.05f);
+		// One regeneration point may come in the same half second.
+		Assert.InRange(monster.vida, before - hero.fuerza, before - hero.fuerza + 1);
+
+		Random.seed = 3;
+		hero.mana = 50;
+		monster.vida = 0;
+		Host.Run(0.1f, 0.05f);
+		Assert.False(monster.collider.enabled);
+		Assert.Equal("muerte", monster.modeloAnimado.GetComponent<animacionPlayer>().estados);
+		int orbs = Count("energy(Clone)");
+		Assert.InRange(orbs, 1, 3);
+		Host.Run(4f, 0.05f);
+		Assert.False(generalesArea.monstruos[0]);
+		Assert.Equal(50 + 10 * orbs, hero.mana);
+	}
+}
