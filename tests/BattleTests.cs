@@ -212,4 +212,197 @@ public class BattleTests : SceneTest
 		Assert.False(generalesArea.monstruos[0]);
 		Assert.Equal(50 + 10 * orbs, hero.mana);
 	}
+
+	// The dialog: right and left portraits, the text, and the tutorial backdrop and button that
+	// autoEscalar places, the button in the screen's middle.
+	static GameObject[] Dialog()
+	{
+		GameObject[] dialog = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			dialog[i] = Gui("dialog" + i, 0, 0, 10, 10).gameObject;
+			if (i >= 3)
+				dialog[i].AddComponent<autoEscalar>().siempreEscalar = true;
+			dialog[i].active = false;
+		}
+		dialog[4].transform.position = new Vector3(0.5f, 0.5f, 0);
+		return dialog;
+	}
+
+	static void Next(float seconds)
+	{
+		ClickAt(600, 400);
+		Host.Run(seconds, 0.05f);
+	}
+
+	[Fact]
+	public void SecuenciaEventosWalksTalksAndWaitsForClicksAndTheButton()
+	{
+		secuenciaEventos story = Battle(0, false).gameObject.AddComponent<secuenciaEventos>();
+		story.posiciones = Points(-3, 3, 3, 3, 0, 5, 0, 10);
+		story.guiImagenes = Dialog();
+		story.portaretratos = Textures(3);
+		story.guiTextos = Textures(6);
+		story.habilidadIcono = new GameObject("icono");
+		story.mostrarMercImagen = Gui("merc", 0, 0, 1, 1).gameObject;
+		Host.Run(2.1f, 0.05f);
+		Assert.True(generalesArea.activandoSecuencias);
+		Assert.True(Unit(1).evento && Unit(2).evento);
+		Assert.False(story.mostrarMercImagen.active);
+		Host.Run(2f, 0.05f);
+		AssertNear(story.posiciones[0].position, generalesArea.jugadores[1].transform.position);
+		Assert.Equal(1, story.secuencias);
+		Assert.True(story.guiImagenes[0].active && story.guiImagenes[2].active);
+		Assert.Equal(story.portaretratos[0], story.guiImagenes[0].guiTexture.texture);
+		Assert.Equal(story.guiTextos[0], story.guiImagenes[2].guiTexture.texture);
+
+		Next(2f);
+		Assert.False(story.guiImagenes[0].active);
+		AssertNear(story.posiciones[1].position, generalesArea.jugadores[2].transform.position);
+		Assert.Equal(3, story.secuencias);
+		Assert.Equal(story.portaretratos[1], story.guiImagenes[1].guiTexture.texture);
+		Next(2f);
+		AssertNear(story.posiciones[2].position, generalesArea.jugadores[0].transform.position);
+		Next(0.1f);
+		Next(0.1f);
+		Assert.Equal(9, story.secuencias);
+		Assert.Equal(story.guiTextos[4], story.guiImagenes[2].guiTexture.texture);
+		Next(0.1f);
+		Assert.True(story.guiImagenes[4].active);
+		Next(0.1f);
+		Assert.Equal(10, story.secuencias);
+		ClickAt(400, 300);
+		Assert.False(story.guiImagenes[4].active);
+		Host.Run(2f, 0.05f);
+		AssertNear(story.posiciones[3].position, generalesArea.jugadores[0].transform.position);
+		Assert.Equal(12, story.secuencias);
+		Assert.Equal(story.guiTextos[5], story.guiImagenes[2].guiTexture.texture);
+	}
+
+	[Fact]
+	public void SecuenciaEventos2StartsAtTheLaserTalksAndPushesTheMonsters()
+	{
+		secuenciaEventos2 story = Battle(0, false).gameObject.AddComponent<secuenciaEventos2>();
+		story.posiciones = Points(0, 4, 0, 8, -6, 4, 6, 4);
+		story.posicionesMonstruos = Points(-8, 20, -4, 20, 4, 20, 8, 20);
+		story.guiImagenes = Dialog();
+		story.portaretratos = Textures(1);
+		story.guiTextos = Textures(4);
+		story.laser = new Transform[] { new GameObject("laser0").transform, new GameObject("laser1").transform };
+		story.laser[0].position = new Vector3(-5, 1.5f, 6);
+		story.laser[1].position = new Vector3(5, 1.5f, 6);
+		story.mostrarMercImagen = Portrait("Cendala").gameObject;
+		story.escudoEnergia = new GameObject("escudo");
+		story.escudoEnergia.active = false;
+		story.sonidoGolpe = Prefab("golpe");
+		Host.Run(2.2f, 0.05f);
+		Assert.Equal(1, story.secuencias);
+		Assert.True(Unit(1).evento);
+		Assert.False(generalesArea.activandoSecuencias);
+		Click(new Vector3(0, 1, 10));
+		Host.Run(1.2f, 0.05f);
+		Assert.True(generalesArea.activandoSecuencias);
+		Assert.True(Unit(0).evento);
+		Host.Run(7f, 0.05f);
+		Assert.Equal(6, story.secuencias);
+		AssertNear(new Vector3(-61.16143f, 6.74239f, -23.62763f), Camera.main.transform.position);
+		Assert.Equal(story.guiTextos[0], story.guiImagenes[2].guiTexture.texture);
+		Assert.True(story.guiImagenes[1].active);
+
+		Next(0.1f);
+		Assert.Equal(story.guiTextos[1], story.guiImagenes[2].guiTexture.texture);
+		Next(2f);
+		Assert.True(story.escudoEnergia.active);
+		Assert.Equal(1, Count("golpe(Clone)"));
+		AssertNear(story.posiciones[0].position, generalesArea.jugadores[0].transform.position);
+		Assert.Equal(11, story.secuencias);
+		Next(0.1f);
+		AssertNear(story.posiciones[2].position, generalesArea.jugadores[1].transform.position);
+		Assert.Equal(4, generalesArea.numeroMonstruos);
+		Assert.Equal("EnemigosTag", generalesArea.monstruos[3].tag);
+		Assert.False(Monster(3).evento);
+		Host.Run(7f, 0.05f);
+		Assert.Equal(14, story.secuencias);
+		Assert.Equal(story.guiTextos[3], story.guiImagenes[2].guiTexture.texture);
+	}
+
+	[Fact]
+	public void ADownedPlayerHandsOverControlAndRecoversAfterFifteenSeconds()
+	{
+		Battle(0, true);
+		Host.Run(2.1f, 0.05f);
+		generalesArea.jugadoresActuales = 3;
+		Unit(0).vida = 0;
+		Host.Run(14.5f, 0.05f);
+		Assert.Equal("personaje", Unit(1).tipoUnidad);
+		Assert.False(Unit(0).collider.enabled);
+		Assert.Equal(1, generalesArea.muertesPlayers);
+		Assert.False(generalesArea.gameOver);
+		Host.Run(1f, 0.05f);
+		Assert.Equal(Unit(0).vidaTotal, Unit(0).vida);
+		Assert.True(Unit(0).collider.enabled);
+		Assert.Equal(0, generalesArea.muertesPlayers);
+	}
+
+	[Fact]
+	public void MercenariesRunToTheirPlacesBesideTheLeader()
+	{
+		Battle(0, true);
+		Host.Run(2.1f, 0.05f);
+		Click(new Vector3(0, 1, 15));
+		Host.Run(1f, 0.05f);
+		Assert.Equal("corriendo", Unit(1).estados);
+		Host.Run(3f, 0.05f);
+		AssertNear(Unit(0).merc1poscion.position, generalesArea.jugadores[1].transform.position);
+		AssertNear(Unit(0).merc2poscion.position, generalesArea.jugadores[2].transform.position);
+		Assert.Equal("espera", Unit(2).estados);
+	}
+
+	[Fact]
+	public void AMonsterChasesAndHitsTheNearestPlayer()
+	{
+		Battle(1, true);
+		Host.Run(2.05f, 0.05f);
+		generalesArea.monstruos[0].transform.position = new Vector3(9, 1, -6);
+		Host.Run(3f, 0.05f);
+		Assert.Equal(generalesArea.jugadores[2], Monster(0).targetObject);
+		Assert.True(Unit(2).vida < 100);
+		Assert.Equal(100, Unit(0).vida);
+	}
+
+	[Fact]
+	public void CendalasClimbingMagicNeedsManaThenRunsItsStates()
+	{
+		Battle(1, true);
+		Host.Run(2.1f, 0.05f);
+		players monster = Monster(0), cendala = Unit(1);
+		monster.evento = true;
+		monster.estados = "espera";
+		monster.vida = 1000;
+		monster.transform.position = new Vector3(-3, 1, 5);
+		Host.KeyDown(KeyCode.Tab);
+		Host.Run(1f, 0.05f);
+		Host.KeyUp(KeyCode.Tab);
+		Host.KeyDown(KeyCode.Alpha2);
+		Host.Frame(0.05f);
+		Host.KeyUp(KeyCode.Alpha2);
+		cendala.mana = 5;
+		Click(new Vector3(-3, 2, 5));
+		Assert.Equal("espera", cendala.estados);
+		Assert.False(monster.atrapado);
+
+		cendala.mana = 100;
+		Click(new Vector3(-3, 2, 5));
+		Host.Run(0.2f, 0.05f);
+		Assert.Equal("magia2", cendala.estados);
+		Assert.Equal(90, cendala.mana);
+		Assert.True(monster.atrapado);
+		Assert.False(cendala.sombra.active);
+		Assert.Equal("personaje", Unit(0).tipoUnidad);
+		Host.Run(10f, 0.05f);
+		Assert.Equal("espera", cendala.estados);
+		Assert.True(cendala.sombra.active);
+		Assert.False(monster.atrapado);
+		Assert.True(monster.vida < 1000);
+	}
 }
