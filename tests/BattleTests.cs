@@ -7,14 +7,6 @@ public class BattleTests : SceneTest
 {
 	static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }
 
-	static GameObject Child(GameObject parent, string name, float x, float y, float z)
-	{
-		GameObject g = new GameObject(name);
-		g.transform.parent = parent.transform;
-		g.transform.localPosition = new Vector3(x, y, z);
-		return g;
-	}
-
 	// A unit prefab as the level holds it: a 1x2x1 box, its model turning toward targets with the
 	// weapon point and the sight lines in front, follower and camera marks, four key points.
 	static GameObject Unit(string name, GameObject effect, GameObject projectile)
@@ -47,23 +39,13 @@ public class BattleTests : SceneTest
 		return Host.Prefab(root);
 	}
 
-	static Transform[] Points(params float[] xz)
-	{
-		Transform[] points = new Transform[xz.Length / 2];
-		for (int i = 0; i < points.Length; i++)
-			(points[i] = new GameObject("point" + i).transform).position = new Vector3(xz[2 * i], 1, xz[2 * i + 1]);
-		return points;
-	}
-
 	// The level: ground with its top at y 1, the camera looking down with generalesArea, three
 	// players, the monsters, three panels, lights and the energy orb.
 	static generalesArea Battle(int monsters, bool sinintro)
 	{
 		generalesArea.cambiarId = 0;
 		generalesArea.creandoPlayers = false;
-		GameObject ground = new GameObject("ground");
-		ground.transform.position = new Vector3(0, 0.5f, 0);
-		ground.AddComponent<Collider>().size = new Vector3(400, 1, 400);
+		Ground();
 		GameObject effect = Prefab("effect");
 		GameObject projectile = new GameObject("projectile");
 		projectile.AddComponent<Collider>().size = new Vector3(0.2f, 0.2f, 0.2f);
@@ -94,30 +76,6 @@ public class BattleTests : SceneTest
 
 	static players Unit(int id) { return generalesArea.jugadores[id].GetComponent<players>(); }
 	static players Monster(int id) { return generalesArea.monstruos[id].GetComponent<players>(); }
-
-	// Where the main camera sees a world point.
-	static Vector3 ScreenOf(Vector3 world)
-	{
-		Transform camera = Camera.main.transform;
-		Vector3 local = Quaternion.Inverse(camera.rotation) * (world - camera.position);
-		float h = (float)System.Math.Tan(30 * Mathf.Deg2Rad);
-		return new Vector3((local.x / (local.z * h * 800 / 480f) + 1) * 400, (local.y / (local.z * h) + 1) * 240, 0);
-	}
-
-	static void Click(Vector3 world)
-	{
-		Vector3 p = ScreenOf(world);
-		ClickAt(p.x, p.y);
-	}
-
-	static void ClickAt(float x, float y)
-	{
-		Host.MouseAt(x, y);
-		Host.KeyDown(KeyCode.Mouse0);
-		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Mouse0);
-		Host.Frame(0.05f);
-	}
 
 	[Fact]
 	public void GeneralesAreaSpawnsSwitchesFollowsAndEndsTheBattle()

@@ -17,6 +17,55 @@ public abstract class SceneTest
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	protected static GameObject Child(GameObject parent, string name, float x, float y, float z)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.parent = parent.transform;
+		g.transform.localPosition = new Vector3(x, y, z);
+		return g;
+	}
+
+	// Level ground with its top at y 1.
+	protected static Collider Ground()
+	{
+		Collider ground = Add<Collider>("ground");
+		ground.transform.position = new Vector3(0, 0.5f, 0);
+		ground.size = new Vector3(400, 1, 400);
+		return ground;
+	}
+
+	protected static Transform[] Points(params float[] xz)
+	{
+		Transform[] points = new Transform[xz.Length / 2];
+		for (int i = 0; i < points.Length; i++)
+			(points[i] = new GameObject("point" + i).transform).position = new Vector3(xz[2 * i], 1, xz[2 * i + 1]);
+		return points;
+	}
+
+	// Where the main camera sees a world point.
+	protected static Vector3 ScreenOf(Vector3 world)
+	{
+		Transform camera = Camera.main.transform;
+		Vector3 local = Quaternion.Inverse(camera.rotation) * (world - camera.position);
+		float h = (float)System.Math.Tan(30 * Mathf.Deg2Rad);
+		return new Vector3((local.x / (local.z * h * 800 / 480f) + 1) * 400, (local.y / (local.z * h) + 1) * 240, 0);
+	}
+
+	protected static void Click(Vector3 world, KeyCode key = KeyCode.Mouse0)
+	{
+		Vector3 p = ScreenOf(world);
+		ClickAt(p.x, p.y, key);
+	}
+
+	protected static void ClickAt(float x, float y, KeyCode key = KeyCode.Mouse0)
+	{
+		Host.MouseAt(x, y);
+		Host.KeyDown(key);
+		Host.Frame(0.05f);
+		Host.KeyUp(key);
+		Host.Frame(0.05f);
+	}
+
 	// A GUITexture at the screen's corner with its inset in the 800x480 layout.
 	protected static GUITexture Gui(string name, float x, float y, float width, float height)
 	{
