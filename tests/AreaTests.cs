@@ -150,9 +150,7 @@ public class AreaTests : SceneTest
 		Assert.Equal(150, monster.Vida);
 
 		Host.Run(2f, 0.05f);
-		Host.KeyDown(KeyCode.Alpha2);
-		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Alpha2);
+		Press(KeyCode.Alpha2);
 		Assert.Equal(2, EscenarioDatos.tipoDehabilidad);
 		Click(new Vector3(10, 1, 5), KeyCode.Mouse1);
 		Host.Run(0.3f, 0.05f);
@@ -162,9 +160,7 @@ public class AreaTests : SceneTest
 		Assert.Equal(100, hero.Mana);
 
 		hero.Mana = 50;
-		Host.KeyDown(KeyCode.Alpha3);
-		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Alpha3);
+		Press(KeyCode.Alpha3);
 		Click(new Vector3(10, 1, 5), KeyCode.Mouse1);
 		Assert.Equal(55, hero.Mana);
 		Assert.Equal(0, Count("bolt(Clone)"));
@@ -229,13 +225,6 @@ public class AreaTests : SceneTest
 		T script = hero.AddComponent<T>();
 		typeof(T).GetField("modelo").SetValue(script, Model("modelo").gameObject);
 		return script;
-	}
-
-	static void Press(KeyCode key)
-	{
-		Host.KeyDown(key);
-		Host.Frame(0.05f);
-		Host.KeyUp(key);
 	}
 
 	[Fact]

@@ -94,10 +94,8 @@ public class BattleTests : SceneTest
 		Host.Frame(0.05f);
 		Assert.Equal(generalesArea.jugadores[0].transform, area.transform.parent);
 
-		Host.KeyDown(KeyCode.Tab);
+		Press(KeyCode.Tab);
 		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Tab);
-		Host.Frame(0.1f);
 		Assert.Equal("personaje", Unit(1).tipoUnidad);
 		Assert.Equal("mercenario", Unit(0).tipoUnidad);
 		Assert.True(generalesArea.cambiandoCamaras);
@@ -133,9 +131,7 @@ public class BattleTests : SceneTest
 		Assert.Equal("espera", hero.estados);
 
 		monster.transform.position = new Vector3(5, 1, 15);
-		Host.KeyDown(KeyCode.Alpha2);
-		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Alpha2);
+		Press(KeyCode.Alpha2);
 		Assert.Equal(1, hero.HabilidadActual);
 		Assert.Equal(hero.habilidadesIcon[1], generalesArea.paneles[0].guiTexture.texture);
 		Click(new Vector3(5, 2, 15));
@@ -338,12 +334,9 @@ public class BattleTests : SceneTest
 		monster.estados = "espera";
 		monster.vida = 1000;
 		monster.transform.position = new Vector3(-3, 1, 5);
-		Host.KeyDown(KeyCode.Tab);
+		Press(KeyCode.Tab);
 		Host.Run(1f, 0.05f);
-		Host.KeyUp(KeyCode.Tab);
-		Host.KeyDown(KeyCode.Alpha2);
-		Host.Frame(0.05f);
-		Host.KeyUp(KeyCode.Alpha2);
+		Press(KeyCode.Alpha2);
 		cendala.mana = 5;
 		Click(new Vector3(-3, 2, 5));
 		Assert.Equal("espera", cendala.estados);

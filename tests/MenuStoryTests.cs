@@ -227,14 +227,6 @@ public class MenuStoryTests : SceneTest
 		return quit;
 	}
 
-	static void Press(KeyCode key)
-	{
-		Host.KeyDown(key);
-		Host.Frame(0.1f);
-		Host.KeyUp(key);
-		Host.Frame(0.1f);
-	}
-
 	[Fact]
 	public void CerrarAplicacionPausesOnEscapeAndSurvivesLoads()
 	{

@@ -60,6 +60,12 @@ public abstract class SceneTest
 	protected static void ClickAt(float x, float y, KeyCode key = KeyCode.Mouse0)
 	{
 		Host.MouseAt(x, y);
+		Press(key);
+	}
+
+	// A key down for one frame and up the next.
+	protected static void Press(KeyCode key)
+	{
 		Host.KeyDown(key);
 		Host.Frame(0.05f);
 		Host.KeyUp(key);
