@@ -253,6 +253,9 @@ namespace UnityEngine
 	{
 		internal bool started;
 
+		// A copy starts on its own.
+		internal override void Cloned() { started = false; }
+
 		public static void print(object message) { Debug.Log(message); }
 	}
 
