@@ -68,23 +68,14 @@ public class ControlTests : SceneTest
 	[Fact]
 	public void APanelUnderTheMouseKeepsClickMovePositionFromWalking()
 	{
-		cerrarAplicacion.androidSo = false;
 		cerrarAplicacion.capelordVida = 100;
-		clickMovePosition.tipoDehabilidad = 1;
-		EscenarioDatos.ensimaDePaneles = false;
-		MainCamera(new Vector3(0, 20, 0), Vector3.zero);
-		GameObject ground = new GameObject("ground");
-		ground.transform.position = new Vector3(0, -0.5f, 0);
-		ground.AddComponent<Collider>().size = new Vector3(100, 1, 100);
+		clickMovePosition hero = Hero<clickMovePosition>();
 		foreach (string name in new string[] { "GUIMagia", "GUIataque", "GUIrecoverMagia" })
-			Gui(name, 0, 0, 100, 100).gameObject.AddComponent<presionandoGUI>();
-		clickMovePosition hero = Add<clickMovePosition>("hero");
-		hero.transform.position = new Vector3(0, 1, 0);
-		hero.modelo = Model("modelo").gameObject;
+			GameObject.Find(name).AddComponent<presionandoGUI>();
 		hero.efectoGolpe = Host.Prefab(new GameObject("mark"));
 		hero.vision1 = hero.vision2 = hero.vision3 = hero.vision4 = hero.vision5 = hero.vision6 = hero.transform;
 
-		Host.MouseAt(50, 50);
+		Host.MouseAt(20, 20);
 		Host.Frame(0.1f);
 		Assert.True(EscenarioDatos.ensimaDePaneles);
 		Host.KeyDown(KeyCode.Mouse0);

@@ -34,6 +34,26 @@ public abstract class SceneTest
 		return ground;
 	}
 
+	// The single hero on the ground under the camera, with the three panels its scripts find.
+	protected static T Hero<T>() where T : MonoBehaviour
+	{
+		cerrarAplicacion.androidSo = EscenarioDatos.ensimaDePaneles = clickMovePosition.marcando = clickMovePosition.moviendome = false;
+		clickMovePosition.tipoDehabilidad = 1;
+		Host.MouseAt(400, 300);
+		Ground();
+		MainCamera(new Vector3(0, 21, 0), new Vector3(0, 1, 0.001f));
+		string[] panels = { "GUIMagia", "GUIataque", "GUIrecoverMagia" };
+		for (int i = 0; i < 3; i++)
+			Gui(panels[i], 40 * i, 0, 40, 40);
+		GameObject hero = new GameObject("hero");
+		hero.transform.position = new Vector3(0, 1, 0);
+		hero.layer = 8;
+		hero.AddComponent<Collider>().size = new Vector3(1, 2, 1);
+		T script = hero.AddComponent<T>();
+		typeof(T).GetField("modelo").SetValue(script, Model("modelo").gameObject);
+		return script;
+	}
+
 	protected static Transform[] Points(params float[] xz)
 	{
 		Transform[] points = new Transform[xz.Length / 2];
