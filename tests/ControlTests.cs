@@ -76,10 +76,9 @@ public class ControlTests : SceneTest
 		hero.vision1 = hero.vision2 = hero.vision3 = hero.vision4 = hero.vision5 = hero.vision6 = hero.transform;
 
 		Host.MouseAt(20, 20);
-		Host.Frame(0.1f);
-		Assert.True(EscenarioDatos.ensimaDePaneles);
 		Host.KeyDown(KeyCode.Mouse0);
 		Host.Run(1f, 0.1f);
+		Assert.True(EscenarioDatos.ensimaDePaneles);
 		Assert.Equal(new Vector3(0, 1, 0), hero.transform.position);
 
 		Host.KeyUp(KeyCode.Mouse0);

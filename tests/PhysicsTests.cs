@@ -44,14 +44,16 @@ public class PhysicsTests : SceneTest
 		shot.dano = 30;
 		Rigidbody body = shot.gameObject.AddComponent<Rigidbody>();
 		body.useGravity = false;
-		body.velocity = new Vector3(0, 0, 20);
+		body.AddForce(new Vector3(0, 0, 50), ForceMode.VelocityChange);
 		Host.Frame(0.02f);
 		Assert.True(GameObject.Find("sound(Clone)"));
 		Assert.False(GameObject.Find("explosion(Clone)"));
 		Host.Run(0.5f, 0.02f);
 		Assert.Equal(70, unit.vida);
 		Assert.False(shot.gameObject);
-		Assert.Equal(4.5f, GameObject.Find("explosion(Clone)").transform.position.z, 3);
+		Transform blast = GameObject.Find("explosion(Clone)").transform;
+		AssertNear(new Vector3(0, 0, 4.5f), blast.position);
+		AssertNear(new Vector3(0, 0, -1), blast.rotation * Vector3.up);
 
 		shot = Box<armas>("shot", new Vector3(5, 0, 0), Vector3.one);
 		shot.explosion = explosion;

@@ -86,14 +86,6 @@ namespace UnityStandIn
 				}
 			}
 			Physics.Step();
-			foreach (string message in new string[] { "Update", "LateUpdate" })
-			{
-				foreach (MonoBehaviour b in Scripts())
-				{
-					if (b.started && Active(b))
-						Send(b, message);
-				}
-			}
 			foreach (GameObject g in objects.ToArray())
 			{
 				GUITexture t = g.guiTexture;
@@ -106,6 +98,14 @@ namespace UnityStandIn
 				}
 				else if (hovered.Remove(t))
 					SendAll(g, "OnMouseExit");
+			}
+			foreach (string message in new string[] { "Update", "LateUpdate" })
+			{
+				foreach (MonoBehaviour b in Scripts())
+				{
+					if (b.started && Active(b))
+						Send(b, message);
+				}
 			}
 			Drawn.Clear();
 			foreach (MonoBehaviour b in Scripts())

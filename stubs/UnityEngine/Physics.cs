@@ -189,7 +189,8 @@ namespace UnityEngine
 				Collider own = g.collider;
 				if (own == null || !own.enabled)
 					continue;
-				Vector3 centre = own.transform.position + own.center;
+				// Contacts lie on the face a body came through: the closest point to its centre before the step.
+				Vector3 centre = before + own.center;
 				foreach (Collider other in Colliders(g))
 				{
 					if (!other.Overlaps(own) || now.Contains((other, own)))
