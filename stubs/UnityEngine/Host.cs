@@ -77,7 +77,7 @@ namespace UnityStandIn
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Scripts())
+			foreach (MonoBehaviour b in Components<MonoBehaviour>())
 			{
 				if (!b.started && Active(b))
 				{
@@ -101,14 +101,14 @@ namespace UnityStandIn
 			}
 			foreach (string message in new string[] { "Update", "LateUpdate" })
 			{
-				foreach (MonoBehaviour b in Scripts())
+				foreach (MonoBehaviour b in Components<MonoBehaviour>())
 				{
 					if (b.started && Active(b))
 						Send(b, message);
 				}
 			}
 			Drawn.Clear();
-			foreach (MonoBehaviour b in Scripts())
+			foreach (MonoBehaviour b in Components<MonoBehaviour>())
 			{
 				if (b.started && Active(b))
 					Send(b, "OnGUI");
@@ -137,15 +137,16 @@ namespace UnityStandIn
 
 		static bool Active(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.live; }
 
-		static List<MonoBehaviour> Scripts()
+		// Every component of that type in the scene, in creation order.
+		internal static List<T> Components<T>() where T : Component
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			List<T> list = new List<T>();
 			foreach (GameObject g in objects.ToArray())
 			{
 				foreach (Component c in g.components)
 				{
-					if (c is MonoBehaviour)
-						list.Add((MonoBehaviour)c);
+					if (c is T)
+						list.Add((T)c);
 				}
 			}
 			return list;

@@ -158,16 +158,7 @@ namespace UnityEngine
 
 		internal static List<Collider> Colliders(GameObject self)
 		{
-			List<Collider> list = new List<Collider>();
-			foreach (GameObject g in Host.objects.ToArray())
-			{
-				foreach (Component c in g.components)
-				{
-					if (c is Collider && ((Collider)c).Solid(self))
-						list.Add((Collider)c);
-				}
-			}
-			return list;
+			return Host.Components<Collider>().FindAll(c => c.Solid(self));
 		}
 
 		internal static void Step()
