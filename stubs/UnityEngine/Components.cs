@@ -19,6 +19,8 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
+
+		internal Material Copy() { return new Material { color = color, mainTexture = mainTexture }; }
 	}
 
 	public class GUIStyle { }
@@ -45,7 +47,7 @@ namespace UnityEngine
 		public string text = "";
 		public Material material = new Material();
 
-		internal override void Cloned() { material = new Material { color = material.color, mainTexture = material.mainTexture }; }
+		internal override void Cloned() { material = material.Copy(); }
 	}
 
 	public class Renderer : Component
@@ -53,7 +55,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material material = new Material();
 
-		internal override void Cloned() { material = new Material { color = material.color, mainTexture = material.mainTexture }; }
+		internal override void Cloned() { material = material.Copy(); }
 	}
 
 	public class Light : Behaviour
