@@ -428,8 +428,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                         }
                         if (paneles[0] != null)
                             paneles[0].guiTexture.texture = (UnityEngine.Texture) this.propiedades1.habilidadesIcon[(int) this.propiedades1.HabilidadActual];
-                        posicionMerc[1] = this.propiedades1.merc1poscion;
-                        posicionMerc[2] = this.propiedades1.merc2poscion;
+                        this.propiedades1.funcionesGenerales();
                     }
                     if (numeroPlayers > 1) {
                         this.propiedades2 = ((players) jugadores[merc2].gameObject.GetComponent(typeof(players)));

@@ -532,6 +532,7 @@ public class players : MonoBehaviour
 	{
 		MainCamera2=GameObject.Find("Main Camera");
 		obtenerfunciones2=MainCamera2.gameObject.GetComponent<generalesArea>();
+		if(obtenerfunciones2.numeroPlayers<2)return;
 		
 		if(id==0)
 		{

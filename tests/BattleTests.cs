@@ -45,6 +45,7 @@ public class BattleTests : SceneTest
 	{
 		generalesArea.cambiarId = 0;
 		generalesArea.creandoPlayers = false;
+		generalesArea.posicionMerc = new Transform[3];
 		Ground();
 		GameObject effect = Prefab("effect");
 		GameObject projectile = new GameObject("projectile");
@@ -114,6 +115,28 @@ public class BattleTests : SceneTest
 		Assert.Equal("", Application.loadedLevelName);
 		Host.Run(0.2f, 0.05f);
 		Assert.Equal("menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TabAsTheUnitsAppearHandsControlToTheSecond()
+	{
+		Battle(0, true);
+		Host.Run(1.95f, 0.05f);
+		Assert.False(generalesArea.jugadores[0]);
+		Press(KeyCode.Tab);
+		Click(new Vector3(-3, 1, 3));
+		Assert.Equal("corriendo", Unit(1).estados);
+	}
+
+	[Fact]
+	public void ASinglePlayerKnockedOutEndsTheBattle()
+	{
+		Battle(0, true).numeroPlayers = 1;
+		Host.Run(2.1f, 0.05f);
+		Unit(0).vida = 0;
+		Host.Run(0.1f, 0.05f);
+		Assert.Equal(1, generalesArea.muertesPlayers);
+		Assert.True(generalesArea.gameOver);
 	}
 
 	[Fact]
