@@ -559,7 +559,7 @@ public class players : MonoBehaviour
 		enemigo = targetObject.gameObject.GetComponent<players>();
 		
 		tiempoDuracionMagia+=Time.deltaTime;
-		enemigo.vida=(int)(enemigo.vida-2*Time.deltaTime);
+		enemigo.vida-=(int)(2*tiempoDuracionMagia)-(int)(2*(tiempoDuracionMagia-Time.deltaTime));
 		
 		if(enemigo.vida<=0 && estadosMagia < 16)
 		{

@@ -377,6 +377,7 @@ public class BattleTests : SceneTest
 		Assert.Equal("espera", cendala.estados);
 		Assert.True(cendala.sombra.active);
 		Assert.False(monster.atrapado);
-		Assert.True(monster.vida < 1000);
+		// Two points a second over the magic's eight and a half seconds.
+		Assert.InRange(monster.vida, 980, 986);
 	}
 }
