@@ -265,6 +265,11 @@ public class clickMovePosition : MonoBehaviour
                 magia();
             else if (tipoDehabilidad == 1)
                 ataque();
+            else
+            {
+                segundos = 0;
+                poderUsando = false;
+            }
         }
     }
 
@@ -291,7 +296,7 @@ public class clickMovePosition : MonoBehaviour
         if (segundos < 0.8f)
         {
             segundos += 1*Time.deltaTime;
-            if (randonNumber == 1) animaciones.estados = "Atack2";
+            if (randonNumber == 1) animaciones.estados = "Atack1";
             if (randonNumber == 2) animaciones.estados = "Atack2";
 
             if (randonNumber == 1 && segundos > 0.8f && !creadoAfecto)

@@ -225,6 +225,7 @@ public class AreaTests : SceneTest
 		wall.tag = "muro";
 		wall.transform.position = new Vector3(0, 1, 1.5f);
 		wall.size = new Vector3(4, 2, 0.5f);
+		Add<GUIText>("GUI Text");
 		Host.Frame(0.05f);
 		Click(new Vector3(0, 1, 8));
 		Host.Run(1f, 0.05f);
@@ -245,6 +246,12 @@ public class AreaTests : SceneTest
 		Click(new Vector3(0, 1, 8), KeyCode.Mouse1);
 		Host.Run(0.3f, 0.05f);
 		Assert.Equal(1, Count("arrow(Clone)"));
+		Press(KeyCode.Alpha3);
+		Click(new Vector3(0, 1, 8), KeyCode.Mouse1);
+		float z = hero.transform.position.z;
+		Click(new Vector3(0, 1, 8));
+		Host.Run(0.5f, 0.05f);
+		Assert.True(hero.transform.position.z > z + 0.05f);
 
 		Host.Run(2.5f, 0.05f);
 		Assert.Equal(90, cerrarAplicacion.capelordVida);
