@@ -10,7 +10,7 @@ using System;
 public class b : MonoBehaviour {
 	public  float chargeDifficultyFactor = 3.4f;
 	private Vector3 previousPos;
-	private int chargePercentage;
+	private float chargePercentage;
 	public virtual void cargarBarra(){
 		chargePercentage -= 1;
 		 Vector3 acelerar;
@@ -21,9 +21,7 @@ public class b : MonoBehaviour {
 			acelerar =  Input.mousePosition;
 		}
 		float temp8= Vector3.Distance (previousPos,acelerar);
-		// Truncation drops gains under one point. For example, 100 pixels at deltaTime 0.016 adds
-		// 0.47, so 50 still falls to 49.
-		chargePercentage =  (int)(chargePercentage+temp8*Time.deltaTime/chargeDifficultyFactor);
+		chargePercentage =  chargePercentage+temp8*Time.deltaTime/chargeDifficultyFactor;
 		chargePercentage = Mathf.Clamp (chargePercentage, 0, 100);
 	
 		previousPos = acelerar;

@@ -147,6 +147,12 @@ public class HudTests : SceneTest
 		Assert.Equal(9, cerrarAplicacion.capelordMana);
 		bar.cargarBarra();
 		Assert.Equal(8, cerrarAplicacion.capelordMana);
+		Host.MouseAt(391, 0);
+		bar.cargarBarra();
+		Host.MouseAt(340, 0);
+		bar.cargarBarra();
+		Assert.Equal(9, cerrarAplicacion.capelordMana, 3);
+		bar.cargarBarra();
 		Host.Platform(RuntimePlatform.Android);
 		Host.Acceleration(new Vector3(340, 340, 0));
 		bar.cargarBarra();
