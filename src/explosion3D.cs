@@ -29,7 +29,7 @@ public class explosion3D : MonoBehaviour {
 	}
 	
 	private void explotar(GameObject objetos){
-		objetos.gameObject.rigidbody.AddExplosionForce (fuerza,posicionExplosion.position , 300 , 4.0F);
+		objetos.gameObject.rigidbody.AddExplosionForce (fuerza,(posicionExplosion != null ? posicionExplosion : transform).position , 300 , 4.0F);
 		// Every entry in objetos3D needs both a Rigidbody and an instanciarencolision component,
 		// or this step fails.
 		instanciarencolision scriptObject=(instanciarencolision)objetos.gameObject.GetComponent(typeof(instanciarencolision));

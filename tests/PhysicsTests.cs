@@ -89,6 +89,13 @@ public class PhysicsTests : SceneTest
 		Assert.InRange(body.transform.position.y, 0.5f, 0.52f);
 		Host.Run(1f, 0.02f);
 		Assert.Equal(1, Count("blood0(Clone)") + Count("blood1(Clone)"));
+
+		explosion3D here = Add<explosion3D>("here");
+		here.transform.position = body.transform.position + new Vector3(2, 0, 0);
+		here.objetos3D = bomb.objetos3D;
+		here.posicionsangre = blood.transform;
+		Host.Frame(0.02f);
+		Assert.True(rigidbody.velocity.x < -0.5f && rigidbody.velocity.y > 0f);
 	}
 
 	[Fact]
