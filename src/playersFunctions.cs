@@ -234,7 +234,7 @@ public class playersFunctions : MonoBehaviour
                         {
                             if (!(Mana < 5))
                             {
-                                GameObject podero = (GameObject)Instantiate(poder1, posicionPoder.position, posicionPoder.rotation);
+                                GameObject podero = (GameObject)Instantiate(poder2, posicionPoder.position, posicionPoder.rotation);
                                 podero.rigidbody.AddRelativeForce(new Vector3(0, (float)0, (float)20), ForceMode.VelocityChange);
                                 Mana = Mana - 5;
                             }

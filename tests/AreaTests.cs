@@ -150,11 +150,12 @@ public class AreaTests : SceneTest
 		Assert.Equal(150, monster.Vida);
 
 		Host.Run(2f, 0.05f);
+		hero.poder2 = Bolt("fireball");
 		Press(KeyCode.Alpha2);
 		Assert.Equal(2, EscenarioDatos.tipoDehabilidad);
 		Click(new Vector3(10, 1, 5), KeyCode.Mouse1);
 		Host.Run(0.3f, 0.05f);
-		Assert.Equal(1, Count("bolt(Clone)"));
+		Assert.Equal(1, Count("fireball(Clone)"));
 		Assert.Equal(95, hero.Mana);
 		Host.Run(5f, 0.05f);
 		Assert.Equal(100, hero.Mana);
