@@ -141,7 +141,9 @@ public class transicionesGUITextures : MonoBehaviour {
 			}else {
 				// With apagarinstantaneo set, the swap happens in the first frame after the timer
 				// runs out, with no fade.
-				Instantiate(cargaOtro, this.transform.position, this.transform.rotation);
+				if (cargaOtro != null) {
+					Instantiate(cargaOtro, this.transform.position, this.transform.rotation);
+				}
 				Destroy(this.gameObject);
 			}
 		}

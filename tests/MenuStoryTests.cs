@@ -187,6 +187,12 @@ public class MenuStoryTests : SceneTest
 		Host.Run(0.2f, 0.1f);
 		Assert.False(t.gameObject);
 		Assert.Equal(1, Count("next(Clone)"));
+
+		t = Gui("t", 0, 0, 10, 10).gameObject.AddComponent<transicionesGUITextures>();
+		t.cargarOtro = t.apagarinstantaneo = true;
+		t.tiempoACargarOtro = 1;
+		Host.Run(1.2f, 0.1f);
+		Assert.False(t.gameObject);
 	}
 
 	[Fact]
