@@ -33,7 +33,7 @@ public class scroll : MonoBehaviour {
 	
 	public void OnGUI ()
 	{
-		windowRect1=GUI.Window(0, new Rect((float)xxxxx,(float)yyy, (float)114.26f, (float)negroPorcentaje), DoMyWindow ,string.Empty,style);
+		windowRect1=GUI.Window(GetInstanceID(), new Rect((float)xxxxx,(float)yyy, (float)114.26f, (float)negroPorcentaje), DoMyWindow ,string.Empty,style);
 	}
 	
 	public void DoMyWindow (int windowID)

@@ -11,8 +11,12 @@ namespace UnityEngine
 	{
 		string objectName = "";
 		internal bool destroyed;
+		static int lastInstanceID;
+		readonly int instanceID = ++lastInstanceID;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
+
+		public int GetInstanceID() { return instanceID; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 
