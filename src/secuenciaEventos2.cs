@@ -258,7 +258,7 @@ public class secuenciaEventos2 : MonoBehaviour
 			moverAPosicionYactivarEfecto(generalesArea.jugadores[0],posiciones[4],false);
 			moverAPosicionYactivarEfecto(generalesArea.jugadores[1],posiciones[5],false);
 			
-			if(generalesArea.jugadores[0].transform.position==posiciones[4].position&&generalesArea.jugadores[0].transform.position==posiciones[4].position){secuencias++;}
+			if(generalesArea.jugadores[0].transform.position==posiciones[4].position&&generalesArea.jugadores[1].transform.position==posiciones[5].position){secuencias++;}
 			break;
 			
 			

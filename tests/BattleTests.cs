@@ -260,11 +260,11 @@ public class BattleTests : SceneTest
 	public void SecuenciaEventos2StartsAtTheLaserTalksAndPushesTheMonsters()
 	{
 		secuenciaEventos2 story = Battle(0, false).gameObject.AddComponent<secuenciaEventos2>();
-		story.posiciones = Points(0, 4, 0, 8, -6, 4, 6, 4);
+		story.posiciones = Points(0, 4, 0, 8, -6, 4, 6, 4, 0, 6, -10, 5);
 		story.posicionesMonstruos = Points(-8, 20, -4, 20, 4, 20, 8, 20);
 		story.guiImagenes = Dialog();
-		story.portaretratos = Textures(1);
-		story.guiTextos = Textures(4);
+		story.portaretratos = Textures(2);
+		story.guiTextos = Textures(5);
 		story.laser = new Transform[] { new GameObject("laser0").transform, new GameObject("laser1").transform };
 		story.laser[0].position = new Vector3(-5, 1.5f, 6);
 		story.laser[1].position = new Vector3(5, 1.5f, 6);
@@ -273,6 +273,8 @@ public class BattleTests : SceneTest
 		story.escudoEnergia.active = false;
 		story.sonidoGolpe = Prefab("golpe");
 		Host.Run(2.2f, 0.05f);
+		// Cendala's running trail is an effect, not a projectile that would block her sight.
+		Unit(1).habilidadesObjetos[1] = Unit(1).habilidadesObjetos[0];
 		Assert.Equal(1, story.secuencias);
 		Assert.True(Unit(1).evento);
 		Assert.False(generalesArea.activandoSecuencias);
@@ -301,6 +303,17 @@ public class BattleTests : SceneTest
 		Host.Run(7f, 0.05f);
 		Assert.Equal(14, story.secuencias);
 		Assert.Equal(story.guiTextos[3], story.guiImagenes[2].guiTexture.texture);
+
+		Next(3f);
+		Assert.Equal(17, story.secuencias);
+		for (int i = 0; i < 4; i++)
+			Monster(i).vida = 0;
+		Host.Run(0.5f, 0.05f);
+		AssertNear(story.posiciones[4].position, generalesArea.jugadores[0].transform.position);
+		Assert.Equal(19, story.secuencias);
+		Host.Run(1.5f, 0.05f);
+		AssertNear(story.posiciones[5].position, generalesArea.jugadores[1].transform.position);
+		Assert.Equal(20, story.secuencias);
 	}
 
 	[Fact]
