@@ -117,7 +117,6 @@ public class generalesArea : UnityEngine.MonoBehaviour
                     if (!sinluces)
                         luces.light.intensity = (float)intensidadLuz;
                     muertesPlayers = 0;
-                    jugadoresActuales = 1;
                     activandoSecuencias = false;
                     cambiarJugadores = false;
                     cambiarPoder = false;
@@ -167,7 +166,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                         if (randomNumber2 == 3)
                             energias[(int) a].rigidbody.AddForce((float) 50, (float) 0, (float) -100);
                         if (randomNumber2 == 4)
-                            energias[(int) a].rigidbody.AddForce((float) 50, (float) 0, (float) -100);
+                            energias[(int) a].rigidbody.AddForce((float) -50, (float) 0, (float) -100);
                     }
                     cantidadEnergia += cantidadT;
                 }
@@ -232,7 +231,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                             this.obtenerAtributosAliados2 = ((players) personaje[a].gameObject.GetComponent(typeof(players)));
                             if (this.obtenerAtributosAliados2.id != id && !this.obtenerAtributosAliados2.evento && this.obtenerAtributosAliados2.vida > 0) {
                                 this.distanciaPunto = (UnityEngine.Vector3.Distance(punto.position, personaje[a].transform.position));
-                                if (!(verificarcolisionPlayer(punto.position, personaje[id].transform.position, personaje[id].tag)))
+                                if (!(verificarcolisionPlayer(punto.position, personaje[a].transform.position, personaje[id].tag)))
                                     if (this.distanciaPunto < distant)
                                         aliadoMuyserca = true;
                             }
@@ -547,7 +546,8 @@ public class generalesArea : UnityEngine.MonoBehaviour
                             this.posicionNueva = new UnityEngine.Vector3(jugadores[0].transform.position.x, spotLigh.transform.position.y, jugadores[0].transform.position.z);
                             spotLigh.transform.position = this.posicionNueva;
                             spotLigh.active = true;
-                            luces.light.intensity = (float) 0;
+                            if (!sinluces)
+                                luces.light.intensity = (float) 0;
                         }
                         bolasDeEnergiaSeguir();
                     }

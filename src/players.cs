@@ -1278,7 +1278,7 @@ public class players : MonoBehaviour
 		modeloAnimado.animation.Rewind();
 		cambiarEstadoAnimacion("Magia");
 		
-		if(obtenerNombreAnimacion(modeloAnimado) !=null || obtenerNombreAnimacion(modeloAnimado) !=string.Empty)
+		if(obtenerNombreAnimacion(modeloAnimado) !=null && obtenerNombreAnimacion(modeloAnimado) !=string.Empty)
 		{
 			HabilidadActual=1;
 			estados="magia";

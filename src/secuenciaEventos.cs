@@ -362,7 +362,7 @@ public class secuenciaEventos : MonoBehaviour
 					return;
 				}
 				this.mostrandoDialogos("izquierda", 8, 1);
-				monstruo.estados = "corriendo";
+				monstruo.estados = "espera";
 				secuencias = secuencias + 1;
 				break;
 			}
@@ -1109,6 +1109,7 @@ public class secuenciaEventos : MonoBehaviour
 			{
 				return;
 			}
+			this.esperarSiguiente = 0;
 			secuencias = secuencias + 1;
 			break;
 		}
