@@ -247,6 +247,7 @@ public class AreaTests : SceneTest
 		Click(new Vector3(0, 1, 8), KeyCode.Mouse1);
 		Host.Run(0.3f, 0.05f);
 		Assert.Equal(1, Count("arrow(Clone)"));
+		// Ability 2 (key 3) regenerates by motion: its right click ends at once and the hero walks on.
 		Press(KeyCode.Alpha3);
 		Click(new Vector3(0, 1, 8), KeyCode.Mouse1);
 		float z = hero.transform.position.z;
