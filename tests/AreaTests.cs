@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 49-53: the area of EscenarioDatos with playersFunctions characters and enemigosIA
+// The area of EscenarioDatos with playersFunctions characters and enemigosIA
 // monsters, and the single hero of clickMovePosition and clickMoveRotation.
 public class AreaTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 45-48: the battle of generalesArea driving players units, and the two scripted sequences.
+// The battle of generalesArea driving players units, and the two scripted sequences.
 public class BattleTests : SceneTest
 {
 	static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }

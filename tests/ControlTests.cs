@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 37 and 39, and the panel-hover flag that clickMovePosition reads.
+// The FPS input controller, the laser keys, and the panel-hover flag that clickMovePosition reads.
 public class ControlTests : SceneTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 33, 34, 36, 38, 40 and 44: cameras, shadow, bobbing, animation states and energy orbs.
+// Cameras, shadow, bobbing, animation states and energy orbs.
 public class EffectsTests : SceneTest
 {
 	static Transform Target(Vector3 position, float yaw)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 19-32: 2D effects, HUD bars and panels, portraits, timed events.
+// 2D effects, HUD bars and panels, portraits, timed events.
 public class HudTests : SceneTest
 {
 	static readonly Color One = new Color(1, 0, 0, 1), Two = new Color(0, 1, 0, 1);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 7-18: menu camera, fades, credits, story texts, transitions, pause, music and frame rate.
+// The menu camera, fades, credits, story texts, transitions, pause, music and frame rate.
 public class MenuStoryTests : SceneTest
 {
 	static readonly Color Clear = new Color(0, 0, 0, 0), White = new Color(1, 1, 1, 1);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 35, 41, 42 and 43: scripts that run through bodies, contacts and the character controller.
+// Scripts that run through bodies, contacts and the character controller.
 public class PhysicsTests : SceneTest
 {
 	static T Box<T>(string name, Vector3 position, Vector3 size) where T : Component

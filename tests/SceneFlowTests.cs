@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-// Jobs 1-6: the title, story and menu flow.
+// The title, story and menu flow.
 public class SceneFlowTests : SceneTest
 {
 	[Fact]
