@@ -14,14 +14,13 @@ public class b : MonoBehaviour {
 	public virtual void cargarBarra(){
 		chargePercentage -= 1;
 		 Vector3 acelerar;
-		acelerar =new Vector3();
 		if (Application.platform == RuntimePlatform.Android||Application.platform == RuntimePlatform.IPhonePlayer) {
 			acelerar = Input.acceleration;
 		} else {
 			acelerar =  Input.mousePosition;
 		}
-		float temp8= Vector3.Distance (previousPos,acelerar);
-		chargePercentage =  chargePercentage+temp8*Time.deltaTime/chargeDifficultyFactor;
+		float movimiento= Vector3.Distance (previousPos,acelerar);
+		chargePercentage =  chargePercentage+movimiento*Time.deltaTime/chargeDifficultyFactor;
 		chargePercentage = Mathf.Clamp (chargePercentage, 0, 100);
 	
 		previousPos = acelerar;

@@ -23,16 +23,11 @@ public class camaraControlador : MonoBehaviour {
 		float yAngle = target.eulerAngles.y;
 		float x1 = (float)(target.position.x + camaraX );
 		float y1 = (float)(target.position.y + camaraY);
-		Vector3 temp1;
-		Vector3 temp2;
-		Vector3 temp3 = target.position;
-		temp1 = new Vector3(x1, y1 , (float)(temp3.z + camaraZ));
-		temp2 = temp1;
+		Vector3 puntoMirada = new Vector3(x1, y1 , (float)(target.position.z + camaraZ));
 		// distance2 is truncated and then clamped. For example, 38.7 becomes 38, and 1000 becomes
 		// 500 with the default maximum.
 		distance2 = Mathf.Clamp((int)distance2,distanceMin,distanceMax);
-		temp2 +=  Quaternion.Euler(0 , (float)yAngle, 0) * new Vector3(0 , (float)distanceAltura , (float)(-distance2));
-		transform.position = temp2;
-		transform.LookAt(temp1);
+		transform.position = puntoMirada + Quaternion.Euler(0 , yAngle, 0) * new Vector3(0 , (float)distanceAltura , (float)(-distance2));
+		transform.LookAt(puntoMirada);
 	}
 }

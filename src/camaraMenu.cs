@@ -37,6 +37,7 @@ public class camaraMenu : MonoBehaviour {
 	
 	public virtual void tirosDeCamara(){
 		camaraControlador scriptObject=(camaraControlador)camara.GetComponent(typeof(camaraControlador));
+		Vector3 angulos;
 		// The shot number is truncated to int, so 1.7 plays shot 1. Values outside 0..2 match no
 		// case and freeze the tour.
 		switch ((int)animacionDeCamara){
@@ -50,24 +51,18 @@ public class camaraMenu : MonoBehaviour {
 					camaraPoint.transform.position = vistasObjetivos[1].position;
 					scriptObject.distance2 = 38;
 					scriptObject.distanceAltura = -34.1f;
-					int temp12 = 5 ;
-					Vector3 temp13 = camaraPoint.transform.localEulerAngles;
-					float temp14;
-					Vector3 temp15;
-					temp13.y = temp14=temp12;
-					camaraPoint.transform.localEulerAngles = temp15=temp13;
+					angulos = camaraPoint.transform.localEulerAngles;
+					angulos.y = 5;
+					camaraPoint.transform.localEulerAngles = angulos;
 					animacionDeCamaraTemp = animacionDeCamara;
 				}
 				// Only shot 0 drifts toward targetPosition, at 2 units per second. Every shot
 				// turns -10 degrees of yaw per second: over shot 0's 10 seconds, 5 becomes about
 				// -95, which reads back as 265.
 				camaraPoint.transform.position = Vector3.MoveTowards(camaraPoint.transform.position, targetPosition.position, 2*Time.deltaTime);
-				float temp16 =camaraPoint.transform.localEulerAngles.y-10*Time.deltaTime ;
-				Vector3 temp17 = camaraPoint.transform.localEulerAngles;
-				float temp18;
-				Vector3 temp19;
-				temp17.y = temp18=temp16;
-				camaraPoint.transform.localEulerAngles = temp19=temp17;
+				angulos = camaraPoint.transform.localEulerAngles;
+				angulos.y -= 10*Time.deltaTime;
+				camaraPoint.transform.localEulerAngles = angulos;
 				TiempoCambioCamara +=1*Time.deltaTime;
 				if(TiempoCambioCamara > 10)
 					animacionDeCamara=1;
@@ -75,23 +70,17 @@ public class camaraMenu : MonoBehaviour {
 			case 1:
 				if (animacionDeCamaraTemp != animacionDeCamara){
 				camaraPoint.transform.position = vistasObjetivos[1].position;
-				int temp20 = 5 ;
-				Vector3 temp21 = camaraPoint.transform.localEulerAngles;
-				float temp22;
-				Vector3 temp23;
-				temp21.y = temp22=temp20;
-				camaraPoint.transform.localEulerAngles = temp23=temp21;
+				angulos = camaraPoint.transform.localEulerAngles;
+				angulos.y = 5;
+				camaraPoint.transform.localEulerAngles = angulos;
 				scriptObject.distanceAltura =-48;
 				scriptObject.distance2 = 221;
 				TiempoCambioCamara = 0;
 				animacionDeCamaraTemp = animacionDeCamara;
 				}
-				float temp24 =camaraPoint.transform.localEulerAngles.y-10*Time.deltaTime ;
-				Vector3 temp25 = camaraPoint.transform.localEulerAngles;
-				float temp26;
-				Vector3 temp27;
-				temp25.y = temp26=temp24;
-				camaraPoint.transform.localEulerAngles = temp27=temp25;
+				angulos = camaraPoint.transform.localEulerAngles;
+				angulos.y -= 10*Time.deltaTime;
+				camaraPoint.transform.localEulerAngles = angulos;
 				TiempoCambioCamara +=1*Time.deltaTime;
 				if(TiempoCambioCamara > 15)
 					animacionDeCamara=2;
@@ -99,23 +88,17 @@ public class camaraMenu : MonoBehaviour {
 			case 2:
 				if (animacionDeCamaraTemp != animacionDeCamara){
 					camaraPoint.transform.position = vistasObjetivos[1].position;
-					int temp28 = 5 ;
-					Vector3 temp29 = camaraPoint.transform.localEulerAngles;
-					float temp30;
-					Vector3 temp31;
-					temp29.y = temp30=temp28;
-					camaraPoint.transform.localEulerAngles = temp31=temp29;
+					angulos = camaraPoint.transform.localEulerAngles;
+					angulos.y = 5;
+					camaraPoint.transform.localEulerAngles = angulos;
 					scriptObject.distanceAltura = 73;
 					scriptObject.distance2 = 299;
 					TiempoCambioCamara = 0;
 					animacionDeCamaraTemp = animacionDeCamara;
 				}
-				float temp32 =camaraPoint.transform.localEulerAngles.y-10*Time.deltaTime ;
-				Vector3 temp33 = camaraPoint.transform.localEulerAngles;
-				float temp34;
-				Vector3 temp35;
-				temp33.y = temp34=temp32;
-				camaraPoint.transform.localEulerAngles = temp35=temp33;
+				angulos = camaraPoint.transform.localEulerAngles;
+				angulos.y -= 10*Time.deltaTime;
+				camaraPoint.transform.localEulerAngles = angulos;
 				TiempoCambioCamara +=1*Time.deltaTime;
 				if(TiempoCambioCamara > 15)
 					animacionDeCamara=0;

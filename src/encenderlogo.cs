@@ -48,20 +48,19 @@ public class encenderlogo : MonoBehaviour {
 		// Width scales by Screen.width/800 and height by Screen.height/480, going through integer
 		// percentages, so the factors truncate: a 1366-pixel-wide screen gives 170 rather than
 		// 170.75. The x and y percentages use float math and do not truncate.
-		double  temp4= (Screen.width*100)/800;
-		double ancho = (tw*temp4)/100;
+		double  porcentajeAncho= (Screen.width*100)/800;
+		double ancho = (tw*porcentajeAncho)/100;
 		
-		double temp5= (Screen.height*100)/480;
-		double alto = (th*temp5)/100;
+		double porcentajeAlto= (Screen.height*100)/480;
+		double alto = (th*porcentajeAlto)/100;
 		
-		double temp6 = (tx*100)/800;
-		double x = (Screen.width*temp6)/100;
+		double porcentajeX = (tx*100)/800;
+		double x = (Screen.width*porcentajeX)/100;
 		
-		double temp7 = (ty*100)/480;
-		double y = (Screen.height*temp7)/100;
+		double porcentajeY = (ty*100)/480;
+		double y = (Screen.height*porcentajeY)/100;
 		
-		Rect buttonRect = new Rect((float)x, (float)y, (float)ancho, (float)alto);
-		return  buttonRect;
+		return new Rect((float)x, (float)y, (float)ancho, (float)alto);
 	}
 	public virtual void Update () {
 

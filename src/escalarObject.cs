@@ -30,12 +30,9 @@ public class escalarObject : MonoBehaviour {
 			else
 				transform.localScale = transform.localScale - new Vector3((float)(velocidad*Time.deltaTime),(float)(velocidad*Time.deltaTime),(float)(velocidad*Time.deltaTime));
 		} else {
-			double temp45 = guiTexture.pixelInset.width+velocidad*Time.deltaTime;
-			Rect Temp64 = guiTexture.pixelInset;
-			float temp65;
-			Temp64.width = temp65=(float)temp45;
-			 Rect temp66;
-			guiTexture.pixelInset = temp66=Temp64;
+			Rect medidas = guiTexture.pixelInset;
+			medidas.width = (float)(medidas.width+velocidad*Time.deltaTime);
+			guiTexture.pixelInset = medidas;
 		}
 	}
 }

@@ -28,10 +28,8 @@ public class escenaFinal : MonoBehaviour {
 			} else {
 				double cantidad = guiTexture.color.a + velocidad * Time.deltaTime;
 				Color nuevoColor= guiTexture.color;
-				float temp34;
-				nuevoColor.a = temp34 =(float) cantidad;
-				 Color temp35;
-				guiTexture.color = temp35=nuevoColor;
+				nuevoColor.a = (float) cantidad;
+				guiTexture.color = nuevoColor;
 			}
 			break;
 			

@@ -63,106 +63,57 @@ public class movimiento2D : MonoBehaviour {
 			// The jitter is up to 20 percent of velocidad, using integer truncation. For velocidad
 			// 10: 200/100 = 2, then Range(-2,2) gives -2..1, so the final speed is 9 to 12. A
 			// velocidad below 5 gives Range(0,0), which returns 0, so there is no jitter.
-			int temp10 = (int)(velocidad*20);
-			int temp11 = temp10/100;
-			double aleatorio = UnityEngine.Random.Range (-temp11,temp11);
+			int variacion = (int)(velocidad*20)/100;
+			double aleatorio = UnityEngine.Random.Range (-variacion,variacion);
 			velocidad -= aleatorio;
 		}
 		if (tamanoVariante) {
 			// Width and height both lose the same random number of pixels: from 0 up to, but not
 			// including, 30 percent of the width. For width 50: 1500/100 = 15, so 0 to 14 pixels
 			// come off.
-			int temp7 = (int)guiTexture.pixelInset.width;
-			int temp8 = temp7*30;
-			int temp9 = temp8/100;
-			double aleatorio = UnityEngine.Random.Range (0,temp9);
+			int recorteMaximo = (int)guiTexture.pixelInset.width*30/100;
+			double aleatorio = UnityEngine.Random.Range (0,recorteMaximo);
 			
-			double tamanoXtemp = guiTexture.pixelInset.width - aleatorio;
-		
-			Rect Temp36 = guiTexture.pixelInset;
-			float temp37;
-			Temp36.width = temp37=(float)tamanoXtemp;
-			 Rect temp14;
-			guiTexture.pixelInset = temp14=Temp36;
-			double tamanoYtemp = guiTexture.pixelInset.height - aleatorio;
-			
-			Rect Temp38 = guiTexture.pixelInset;
-			float temp39;
-			Temp38.height = temp39=(float)tamanoYtemp;
-			 Rect temp15;
-			guiTexture.pixelInset = temp15=Temp38;
+			Rect medidas = guiTexture.pixelInset;
+			medidas.width = (float)(medidas.width - aleatorio);
+			medidas.height = (float)(medidas.height - aleatorio);
+			guiTexture.pixelInset = medidas;
 			Debug.Log (guiTexture.pixelInset.width);
 		}
 		
 	}
 	
 	public virtual void Update () {
+		Rect medidas = guiTexture.pixelInset;
 		switch (direccion){
 		case "izquierda":
-			// Rect is a struct, so each axis change copies pixelInset, edits the copy and assigns
-			// it back. The drift step re-reads the updated inset, so both moves take effect.
-			double temp12 =guiTexture.pixelInset.x - velocidad*Time.deltaTime;
-			Rect aTemp40 = guiTexture.pixelInset;
-			float aTemp41;
-			aTemp40.x = aTemp41=(float)temp12;
-			Rect aTemp42;
-			guiTexture.pixelInset = aTemp42=aTemp40;
+			// Rect is a struct, so both moves edit a copy of pixelInset that is then assigned back.
+			medidas.x = (float)(medidas.x - velocidad*Time.deltaTime);
 			if (direccionVariante) {
-				double temp13 =guiTexture.pixelInset.y+velocidadVarianteTemp*Time.deltaTime;
-				Rect aTemp43 = guiTexture.pixelInset;
-				float aTemp44;
-				aTemp43.y = aTemp44=(float)temp13;
-				Rect aTemp45;
-				guiTexture.pixelInset = aTemp45=aTemp43;
+				medidas.y = (float)(medidas.y+velocidadVarianteTemp*Time.deltaTime);
 			}
+			guiTexture.pixelInset = medidas;
 			break;
 		case "derecha":
-			double temp14 =guiTexture.pixelInset.x + velocidad*Time.deltaTime;
-			Rect aTemp46 = guiTexture.pixelInset;
-			float aTemp47;
-			aTemp46.x = aTemp47=(float)temp14;
-			Rect aTemp48;
-			guiTexture.pixelInset = aTemp48=aTemp46;
+			medidas.x = (float)(medidas.x + velocidad*Time.deltaTime);
 			if (direccionVariante) {
-				double temp15 =guiTexture.pixelInset.y+velocidadVarianteTemp*Time.deltaTime;
-				Rect aTemp49 = guiTexture.pixelInset;
-				float aTemp50;
-				aTemp49.y = aTemp50=(float)temp15;
-				Rect aTemp51;
-				guiTexture.pixelInset = aTemp51=aTemp49;
+				medidas.y = (float)(medidas.y+velocidadVarianteTemp*Time.deltaTime);
 			}
+			guiTexture.pixelInset = medidas;
 			break;
 		case "arriba":
-			double temp16 =guiTexture.pixelInset.y+ velocidad*Time.deltaTime;
-			Rect aTemp52 = guiTexture.pixelInset;
-			float aTemp53;
-			aTemp52.y = aTemp53=(float)temp16;
-			Rect aTemp54;
-			guiTexture.pixelInset = aTemp54=aTemp52;
+			medidas.y = (float)(medidas.y + velocidad*Time.deltaTime);
 			if (direccionVariante) {
-				double temp17 =guiTexture.pixelInset.x+velocidadVarianteTemp*Time.deltaTime;
-				Rect aTemp55 = guiTexture.pixelInset;
-				float aTemp56;
-				aTemp55.x = aTemp56=(float)temp17;
-				Rect aTemp57;
-				guiTexture.pixelInset = aTemp57=aTemp55;
+				medidas.x = (float)(medidas.x+velocidadVarianteTemp*Time.deltaTime);
 			}
+			guiTexture.pixelInset = medidas;
 			break;
 		case "abajo":
-			double temp18 =guiTexture.pixelInset.y - velocidad*Time.deltaTime;
-			Rect aTemp58 = guiTexture.pixelInset;
-			float aTemp59;
-			aTemp58.y = aTemp59=(float)temp18;
-			Rect aTemp60;
-			guiTexture.pixelInset = aTemp60=aTemp58;
+			medidas.y = (float)(medidas.y - velocidad*Time.deltaTime);
 			if (direccionVariante) {
-				double temp19 =guiTexture.pixelInset.x+velocidadVarianteTemp*Time.deltaTime;
-				Rect aTemp61 = guiTexture.pixelInset;
-				float aTemp62;
-				aTemp61.x = aTemp62=(float)temp19;
-				Rect aTemp63;
-				guiTexture.pixelInset = aTemp63=aTemp61;
+				medidas.x = (float)(medidas.x+velocidadVarianteTemp*Time.deltaTime);
 			}
+			guiTexture.pixelInset = medidas;
 			break;
 		
 		}

@@ -103,14 +103,12 @@ public class particulas2D : MonoBehaviour {
 	}
 	
 	public virtual double positionVertical(float y1){
-		double temp= y1*100/480;
-		double temp2 = Screen.height*temp/100;
-		return  temp2;
+		double porcentaje= y1*100/480;
+		return  Screen.height*porcentaje/100;
 	}
 	public virtual double positionHorizontal(float x1){
-		double temp= x1*100/800;
-		double temp2 = Screen.width*temp/100;
-		return  temp2;
+		double porcentaje= x1*100/800;
+		return  Screen.width*porcentaje/100;
 	}
 	public virtual void Update () {
 		// Only oneShot mode ever sets creado. After that, no more batches spawn, and the counters
@@ -165,31 +163,15 @@ public class particulas2D : MonoBehaviour {
 			lugarinstanciar.z = lugarinstanciar.z+0.2f;
 			GameObject clone = (GameObject) Instantiate(objeto2DInstanciar, lugarinstanciar, transform.rotation);
 			if (direcion=="horizontal"){
-				int temp4 = coord;
-				Rect Temp26 = clone.guiTexture.pixelInset;
-				float temp27;
-				Temp26.y = temp27=(float)temp4;
-				 Rect temp8;
-				clone.guiTexture.pixelInset = temp8=Temp26;
-				double temp5 = alineado+numberalineado;
-				Rect Temp28 = clone.guiTexture.pixelInset;
-				float temp29;
-				Temp28.x = temp29=(float)temp5;
-				 Rect temp9;
-				clone.guiTexture.pixelInset = temp9=Temp28;
+				Rect medidas = clone.guiTexture.pixelInset;
+				medidas.y = coord;
+				medidas.x = (float)(alineado+numberalineado);
+				clone.guiTexture.pixelInset = medidas;
 			}else{
-				int temp6 = coord;
-				Rect Temp30 = clone.guiTexture.pixelInset;
-				float temp31;
-				Temp30.x = temp31=(float)temp6;
-				 Rect temp10;
-				clone.guiTexture.pixelInset = temp10=Temp30;
-				double temp7 = alineado+numberalineado;
-				Rect Temp32 = clone.guiTexture.pixelInset;
-				float temp33;
-				Temp32.y = temp33=(float)temp7;
-				 Rect temp11;
-				clone.guiTexture.pixelInset = temp11=Temp32;
+				Rect medidas = clone.guiTexture.pixelInset;
+				medidas.x = coord;
+				medidas.y = (float)(alineado+numberalineado);
+				clone.guiTexture.pixelInset = medidas;
 			}
 
 		}

@@ -677,11 +677,8 @@ public class players : MonoBehaviour
 			case 6:
 				cambiarEstadoAnimacion("Standbye");
 				enemigo.cambiarEstadoAnimacion("mareado1");
-				float temp;
-				temp=enemigo.modelo.transform.eulerAngles.y+150*Time.deltaTime;
-				Vector3 move;
-				move = enemigo.modelo.transform.eulerAngles;
-				move.y = temp;
+				Vector3 move = enemigo.modelo.transform.eulerAngles;
+				move.y += 150*Time.deltaTime;
 				enemigo.modelo.transform.eulerAngles=move;
 				modeloAnimado.transform.rotation=enemigo.apoyosTrepar[2].rotation;
 				modeloAnimado.transform.position = Vector3.MoveTowards(modeloAnimado.transform.position, enemigo.apoyosTrepar[2].position, 15*Time.deltaTime);
@@ -765,11 +762,8 @@ public class players : MonoBehaviour
 			case 12:
 				cambiarEstadoAnimacion("Standbye");
 				enemigo.cambiarEstadoAnimacion("mareado2");
-				float temp2;
-				temp2=enemigo.modelo.transform.eulerAngles.y-150*Time.deltaTime;
-				Vector3 move2;
-				move2 = enemigo.modelo.transform.eulerAngles;
-				move2.y = temp2;
+				Vector3 move2 = enemigo.modelo.transform.eulerAngles;
+				move2.y -= 150*Time.deltaTime;
 				enemigo.modelo.transform.eulerAngles=move2;
 				modeloAnimado.transform.rotation=enemigo.apoyosTrepar[6].rotation;
 				modeloAnimado.transform.position = Vector3.MoveTowards(modeloAnimado.transform.position, enemigo.apoyosTrepar[6].position, 15*Time.deltaTime);

@@ -47,12 +47,11 @@ public class texttosHistoria : MonoBehaviour {
 					}
 					this.guiText.text = textos[dialogoActual];
 					if (!(this.guiText.material.color.a > 0.8f)) {
-						double d;
 						Color c;
 						c = this.guiText.material.color;
 						// At a predidoTime of 0.1 per second, alpha climbs from 0 past 0.8 in
 						// about 8 seconds.
-						c.a = (float)(d = this.guiText.material.color.a + predidoTime * Time.deltaTime);
+						c.a = (float)(this.guiText.material.color.a + predidoTime * Time.deltaTime);
 						this.guiText.material.color = c;
 					}else {
 						esperandoTemp = 0;
@@ -66,10 +65,9 @@ public class texttosHistoria : MonoBehaviour {
 					}
 				}else if (estado == "apagando") {
 					if (!(this.guiText.material.color.a < 0)) {
-						double d;
 						Color c;
 						c = this.guiText.material.color;
-						c.a = (float)(d = this.guiText.material.color.a - apagadoTime * Time.deltaTime);
+						c.a = (float)(this.guiText.material.color.a - apagadoTime * Time.deltaTime);
 						this.guiText.material.color = c;
 					}else {
 						esperandoTemp = 0;

@@ -39,15 +39,15 @@ public class texttosHistoriaGUI : MonoBehaviour {
 	/// while on a screen 1366 wide it truncates to 170.
 	/// </summary>
 	public Rect screenRect (float tx, float ty, float tw, float th) {
-		double width = Screen.width * 100 / 800;
-    		double tWidth = tw * width / 100;
-		double height = Screen.height * 100 / 480;
-   		double tHeight = th * height / 100;
-   		double phWidth = tx * 100 / 800;
-   		double pwWidth = Screen.width * phWidth / 100;
-   		double phHeight = ty * 100 / 480;
-   		double pwHeight = Screen.height * phHeight / 100;
-   		return new Rect((float)pwWidth, (float)pwHeight, (float)tWidth, (float)tHeight);
+		double porcentajeAncho = Screen.width * 100 / 800;
+    		double ancho = tw * porcentajeAncho / 100;
+		double porcentajeAlto = Screen.height * 100 / 480;
+   		double alto = th * porcentajeAlto / 100;
+   		double porcentajeX = tx * 100 / 800;
+   		double x = Screen.width * porcentajeX / 100;
+   		double porcentajeY = ty * 100 / 480;
+   		double y = Screen.height * porcentajeY / 100;
+   		return new Rect((float)x, (float)y, (float)ancho, (float)alto);
 	}
 	public void Update () {
 		if (retrazo <= 0) {
@@ -65,10 +65,9 @@ public class texttosHistoriaGUI : MonoBehaviour {
 					// Fade-in ends once alpha passes 0.8, and the hold timer is reset so the hold
 					// counts from zero.
 					if (!(this.guiTexture.color.a > 0.8f)) {
-						double d;
 						Color c;
 						c = this.guiTexture.color;
-						c.a = (float)(d = this.guiTexture.color.a + predidoTime * Time.deltaTime);
+						c.a = (float)(this.guiTexture.color.a + predidoTime * Time.deltaTime);
 						this.guiTexture.color = c;
 					}else {
 						esperandoTemp = 0;
@@ -84,10 +83,9 @@ public class texttosHistoriaGUI : MonoBehaviour {
 					// Fade-out goes on until alpha drops below 0; at an apagadoTime of 0.2,
 					// starting from about 0.8, this takes roughly 4 seconds.
 					if (!(this.guiTexture.color.a < 0)) {
-						double d;
 						Color c;
 						c = this.guiTexture.color;
-						c.a = (float)(d = this.guiTexture.color.a - apagadoTime * Time.deltaTime);
+						c.a = (float)(this.guiTexture.color.a - apagadoTime * Time.deltaTime);
 						this.guiTexture.color = c;
 					}else {
 						esperandoTemp = 0;

@@ -51,31 +51,29 @@ public class transicionesGUITextures : MonoBehaviour {
 		limiteMoviendoHorizontal = positionHorizontal((float)limiteMoviendoHorizontal);
 	}
 	public Rect screenRect (float tx, float ty, float tw, float th) {
-		double width = Screen.width * 100 / 800;
-    		double tWidth = tw * width / 100;
-		double height = Screen.height * 100 / 480;
-   		double tHeight = th * height / 100;
-   		double phWidth = tx * 100 / 800;
-   		double pwWidth = Screen.width * phWidth / 100;
-   		double phHeight = ty * 100 / 480;
-   		double pwHeight = Screen.height * phHeight / 100;
-   		return new Rect((float)pwWidth, (float)pwHeight, (float)tWidth, (float)tHeight);
+		double porcentajeAncho = Screen.width * 100 / 800;
+    		double ancho = tw * porcentajeAncho / 100;
+		double porcentajeAlto = Screen.height * 100 / 480;
+   		double alto = th * porcentajeAlto / 100;
+   		double porcentajeX = tx * 100 / 800;
+   		double x = Screen.width * porcentajeX / 100;
+   		double porcentajeY = ty * 100 / 480;
+   		double y = Screen.height * porcentajeY / 100;
+   		return new Rect((float)x, (float)y, (float)ancho, (float)alto);
 	}
 	/// <summary>
 	/// Maps a y value from the 480-high layout, so a y1 of -683.49 on a screen 960 high gives about
 	/// -1366.98.
 	/// </summary>
 	public double positionVertical (float y1) {
-    		double ph = y1 * 100 / 480;
-    		double pw = Screen.height * ph / 100;
+    		double porcentaje = y1 * 100 / 480;
     		
-   		return pw;
+   		return Screen.height * porcentaje / 100;
     	}
     	public double positionHorizontal (float x1) {
-    		double ph = x1 * 100 / 800;
-    		double pw = Screen.width * ph / 100;
+    		double porcentaje = x1 * 100 / 800;
     		
-   		return pw;
+   		return Screen.width * porcentaje / 100;
     	}
 	public void Update () {
 		if (prendidoApagado) {
@@ -86,37 +84,33 @@ public class transicionesGUITextures : MonoBehaviour {
 					if (!(tiempoRetrazoPrendidoTemp >= tiempoRetrazoPrendido)) {
 						tiempoRetrazoPrendidoTemp += 1 * Time.deltaTime;
 					}else {
-						double d;
 						Color c;
 						c = this.guiTexture.color;
-						c.a = (float)(d = this.guiTexture.color.a + velocidadPrendido * Time.deltaTime);
+						c.a = (float)(this.guiTexture.color.a + velocidadPrendido * Time.deltaTime);
 						this.guiTexture.color = c;
 					}
 				}else {
-					double d;
 					Color c;
 					c = this.guiTexture.color;
-					c.a = (float)(d = this.guiTexture.color.a + velocidadPrendido * Time.deltaTime);
+					c.a = (float)(this.guiTexture.color.a + velocidadPrendido * Time.deltaTime);
 					this.guiTexture.color = c;
 				}
 			}
 		}
 		if (VerticalMovimeinto) {
 			if (!(this.guiTexture.pixelInset.y <= limiteMoviendoVertical)) {
-				double d;
 				Rect r;
 				r = this.guiTexture.pixelInset;
-				r.y = (float)(d = this.guiTexture.pixelInset.y - velocidadmoviendoVertical * Time.deltaTime);
+				r.y = (float)(this.guiTexture.pixelInset.y - velocidadmoviendoVertical * Time.deltaTime);
 				this.guiTexture.pixelInset = r;
 			}
 		}
 		if (HorizontalMovimeinto) {
 			if (!(this.guiTexture.pixelInset.x <= limiteMoviendoHorizontal)) {
-				double d;
 				Rect r;
 				r = this.guiTexture.pixelInset;
 				// Horizontal sliding uses velocidadmoviendoVertical as its speed.
-				r.x = (float)(d = this.guiTexture.pixelInset.x - velocidadmoviendoVertical * Time.deltaTime);
+				r.x = (float)(this.guiTexture.pixelInset.x - velocidadmoviendoVertical * Time.deltaTime);
 				this.guiTexture.pixelInset = r;
 			}
 		}
@@ -124,10 +118,9 @@ public class transicionesGUITextures : MonoBehaviour {
 			if (!(tiempoACargarOtroTemp >= tiempoACargarOtro)) {
 				tiempoACargarOtroTemp += 1 * Time.deltaTime;
 			}else if (apagarinstantaneo == false) {
-				double d;
 				Color c;
 				c = this.guiTexture.color;
-				c.a = (float)(d = this.guiTexture.color.a - velocidadApagado * Time.deltaTime);
+				c.a = (float)(this.guiTexture.color.a - velocidadApagado * Time.deltaTime);
 				this.guiTexture.color = c;
 				// Removal waits until alpha drops below 0, which at a velocidadApagado of 0.4
 				// takes about 2.5 seconds from full opacity; cargaOtro is spawned at this object's
