@@ -7,7 +7,6 @@
  * degrees so it appears to run the way it moves.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -61,7 +60,7 @@ public class enemigosIA : MonoBehaviour
 	{
 		// Nothing runs while targetObject is unassigned or destroyed, since Unity's bool
 		// conversion is false for both.
-		if ((bool)this.targetObject)
+		if (this.targetObject)
 		{
 			target = targetObject.transform;
 			animaciones = (animacionPlayer)modelo.gameObject.GetComponent(typeof(animacionPlayer));
@@ -75,14 +74,12 @@ public class enemigosIA : MonoBehaviour
 			}
 			else if (!atacando)
 			{
-				Vector3 position19 = target.position;
-				Vector3 position20 = this.transform.position;
-				double num6 = Vector3.Distance(position19, position20);
+				double distancia = Vector3.Distance(target.position, this.transform.position);
 				// Beyond 25 units the enemy idles; within it aproximado decides whether to walk
 				// in, start attacking or back off.
-				if (num6 <= (double)25)
+				if (distancia <= 25)
 				{
-					aproximado(num6);
+					aproximado(distancia);
 				}
 				else
 				{
@@ -97,42 +94,36 @@ public class enemigosIA : MonoBehaviour
 				// Cooldown branch. Example: after a launch sets recarga to 3, the enemy idles
 				// until it drops below 2, then for 2 s faces the player and retreats if closer
 				// than 1 unit, and once below 0 calls ataque again to finish the swing.
-				recarga -= (double)1 * Time.deltaTime;
-				Vector3 b;
+				recarga -= 1 * Time.deltaTime;
 				if (!(recarga >= 0.0))
 				{
-					Vector3 localEulerAngles = modelo.transform.localEulerAngles;
-					float y6 = (localEulerAngles.y = 0);
-					Vector3 vector5 = modelo.transform.localEulerAngles = localEulerAngles;
+					Vector3 angulos = modelo.transform.localEulerAngles;
+					angulos.y = 0;
+					modelo.transform.localEulerAngles = angulos;
 					ataque();
 				}
 				else if (!(recarga >= 2.0))
 				{
-					float x7 = target.position.x;
-					float y7 = this.transform.position.y;
-					Vector3 position21 = target.position;
-					b = new Vector3(x7, y7, position21.z);
-					transform.LookAt(b);
+					Vector3 posicionMirada = new Vector3(target.position.x, this.transform.position.y, target.position.z);
+					transform.LookAt(posicionMirada);
 
-					Vector3 position22 = target.position;
-					Vector3 position23 = this.transform.position;
-					double num7 = Vector3.Distance(position22, position23);
+					double distancia = Vector3.Distance(target.position, this.transform.position);
 					// Closer than 1 unit: translating along local -z at 3 units/s moves away from
 					// the target just faced, with the model flipped 180 so it faces its motion.
-					if (!(num7 >= 1.0))
+					if (!(distancia >= 1.0))
 					{
 						animaciones.estados = "Run";
-						Vector3 localEulerAngles2 = modelo.transform.localEulerAngles;
-						float y8 = (localEulerAngles2.y = 180);
-						Vector3 vector11 = modelo.transform.localEulerAngles = localEulerAngles2;
-						transform.Translate(new Vector3((float)0, (float)0, (float)(-3)) * Time.deltaTime);
+						Vector3 angulos = modelo.transform.localEulerAngles;
+						angulos.y = 180;
+						modelo.transform.localEulerAngles = angulos;
+						transform.Translate(new Vector3(0, 0, -3) * Time.deltaTime);
 					}
 					else
 					{
 						animaciones.estados = "Standbye";
-						Vector3 localEulerAngles3 = modelo.transform.localEulerAngles;
-						float y9 = (localEulerAngles3.y = 0);
-						Vector3 vector12 = modelo.transform.localEulerAngles = localEulerAngles3;
+						Vector3 angulos = modelo.transform.localEulerAngles;
+						angulos.y = 0;
+						modelo.transform.localEulerAngles = angulos;
 					}
 				}
 				else
@@ -148,22 +139,19 @@ public class enemigosIA : MonoBehaviour
 	/// </summary>
 	public virtual void aproximado(double dist)
 	{
-		float x8 = target.position.x;
-		float y10 = this.transform.position.y;
-		Vector3 position24 = target.position;
 		// The look point keeps the enemy's own height, so LookAt turns it only about the vertical
 		// axis.
-		Vector3 posicionMirada = new Vector3(x8, y10, position24.z);
-		if (!(dist <= (double)12))
+		Vector3 posicionMirada = new Vector3(target.position.x, this.transform.position.y, target.position.z);
+		if (!(dist <= 12))
 		{
-			Vector3 localEulerAngles4 = modelo.transform.localEulerAngles;
-			float y11 = (localEulerAngles4.y = 0);
-			Vector3 vector13 = modelo.transform.localEulerAngles = localEulerAngles4;
+			Vector3 angulos = modelo.transform.localEulerAngles;
+			angulos.y = 0;
+			modelo.transform.localEulerAngles = angulos;
 			transform.LookAt(posicionMirada);
 			animaciones.estados = "Run";
-			transform.position = Vector3.MoveTowards(transform.position, posicionMirada, (float)(smooth * (double)Time.deltaTime));
+			transform.position = Vector3.MoveTowards(transform.position, posicionMirada, (float)(smooth * Time.deltaTime));
 		}
-		else if (!(dist <= (double)1))
+		else if (!(dist <= 1))
 		{
 			tiemporRegreso = 0.0;
 			// From the next Update on, the atacando branch runs instead of this method.
@@ -172,31 +160,30 @@ public class enemigosIA : MonoBehaviour
 		else if (huye)
 		{
 			animaciones.estados = "Run";
-			if (!(dist <= (double)1))
+			if (!(dist <= 1))
 			{
-				Vector3 localEulerAngles5 = modelo.transform.localEulerAngles;
-				float y12 = (localEulerAngles5.y = 180);
-				Vector3 vector14 = modelo.transform.localEulerAngles = localEulerAngles5;
-				transform.Translate(new Vector3((float)0, (float)0, (float)(-3)) * Time.deltaTime);
+				Vector3 angulos = modelo.transform.localEulerAngles;
+				angulos.y = 180;
+				modelo.transform.localEulerAngles = angulos;
+				transform.Translate(new Vector3(0, 0, -3) * Time.deltaTime);
 			}
 			else
 			{
 				transform.LookAt(posicionMirada);
-				Vector3 localEulerAngles6 = modelo.transform.localEulerAngles;
-				float y13 = (localEulerAngles6.y = 180);
-				Vector3 vector15 = modelo.transform.localEulerAngles = localEulerAngles6;
-				transform.Translate(new Vector3((float)0, (float)0, (float)(-3)) * Time.deltaTime);
+				Vector3 angulos = modelo.transform.localEulerAngles;
+				angulos.y = 180;
+				modelo.transform.localEulerAngles = angulos;
+				transform.Translate(new Vector3(0, 0, -3) * Time.deltaTime);
 			}
 		}
 		else
 		{
 			transform.LookAt(posicionMirada);
 			animaciones.estados = "Atack1";
-			Vector3 localEulerAngles7 = modelo.transform.localEulerAngles;
-			float y14 = (localEulerAngles7.y = 0);
-			Vector3 vector16 = modelo.transform.localEulerAngles = localEulerAngles7;
-			Vector3 position27 = this.transform.position;
-			transform.position = Vector3.MoveTowards(transform.position, position27, (float)(smooth * (double)Time.deltaTime));
+			Vector3 angulos = modelo.transform.localEulerAngles;
+			angulos.y = 0;
+			modelo.transform.localEulerAngles = angulos;
+			transform.position = Vector3.MoveTowards(transform.position, this.transform.position, (float)(smooth * Time.deltaTime));
 		}
 	}
 
@@ -209,36 +196,29 @@ public class enemigosIA : MonoBehaviour
 	{
 		if (!(tiemporRegreso <= 0.8f))
 		{
-			tiemporRegreso = (float)0;
+			tiemporRegreso = 0;
 			lanzandoAtaque = false;
 			atacando = false;
 		}
 		else
 		{
-			float x9 = target.position.x;
-			float y15 = this.transform.position.y;
-			Vector3 position28 = target.position;
-			Vector3 vector17 = new Vector3(x9, y15, position28.z);
-			tiemporRegreso += (float)1 * Time.deltaTime;
-			transform.LookAt(vector17);
+			Vector3 posicionMirada = new Vector3(target.position.x, this.transform.position.y, target.position.z);
+			tiemporRegreso += 1 * Time.deltaTime;
+			transform.LookAt(posicionMirada);
 			animaciones.estados = "Atack1";
-			Vector3 localEulerAngles8 = modelo.transform.localEulerAngles;
-			float y16 = (localEulerAngles8.y = 0);
-			Vector3 vector18 = modelo.transform.localEulerAngles = localEulerAngles8;
-			Vector3 position29 = this.transform.position;
-			transform.position = Vector3.MoveTowards(transform.position, position29, (float)(smooth * (double)Time.deltaTime));
+			Vector3 angulos = modelo.transform.localEulerAngles;
+			angulos.y = 0;
+			modelo.transform.localEulerAngles = angulos;
+			transform.position = Vector3.MoveTowards(transform.position, this.transform.position, (float)(smooth * Time.deltaTime));
 			// lanzandoAtaque limits each swing to one projectile even though later frames still
 			// pass the time test.
 			if (!lanzandoAtaque && !(tiemporRegreso <= 0.6f))
 			{
-				GameObject gameObject = Instantiate(poder1, posicionPoder.position, posicionPoder.rotation) as GameObject;
-				Vector3 vector19 = new Vector3((float)0, (float)3, (float)15);
-				Rigidbody component = gameObject.GetComponent(typeof(Rigidbody)) as Rigidbody;
-				Vector3 force = vector19;
-				Rigidbody rigidbody = component;
+				GameObject proyectil = Instantiate(poder1, posicionPoder.position, posicionPoder.rotation) as GameObject;
+				Rigidbody cuerpo = proyectil.GetComponent(typeof(Rigidbody)) as Rigidbody;
 				// VelocityChange ignores mass, and the (0, 3, 15) is in the projectile's own axes,
 				// so it leaves at 15 units/s along posicionPoder's forward and 3 up.
-				rigidbody.AddRelativeForce(force, ForceMode.VelocityChange);
+				cuerpo.AddRelativeForce(new Vector3(0, 3, 15), ForceMode.VelocityChange);
 				// Rewinds the three attack clips named on animacionPlayer back to their start.
 				animaciones.animation.Rewind(animaciones.atack1Animacion.name);
 				animaciones.animation.Rewind(animaciones.atack2Animacion.name);
