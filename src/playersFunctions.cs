@@ -77,11 +77,9 @@ public class playersFunctions : MonoBehaviour
 
     public virtual bool visionPlayer()
     {
-        bool estaEnCampoVisual = default(bool);
+        bool estaEnCampoVisual = false;
         var posicionInicial = vistaPosicinoIni.position;
         var posicionFinal = vistaPosicinoFin1.position;
-        var posicionFinal2 = vistaPosicinoFin2.position;
-        var posicionFinal3 = vistaPosicinoFin3.position;
         if (Physics.Linecast(posicionInicial, posicionFinal, out distanciaObjeto, layerMask))
             if (distanciaObjeto.collider.gameObject.tag == "EnemigosTag")
             {
@@ -101,7 +99,7 @@ public class playersFunctions : MonoBehaviour
 
     public virtual bool visionPlayerMoviendose()
     {
-        bool estaEnCampoVisual = default(bool);
+        bool estaEnCampoVisual = false;
         var posicionInicial = vistaPosicinoIni.position;
         var posicionFinal = vistaPosicinoFin1.position;
         var posicionFinal2 = vistaPosicinoFin2.position;
@@ -116,7 +114,7 @@ public class playersFunctions : MonoBehaviour
 
     public virtual bool visionPlayercorreindo()
     {
-        bool estaEnCampoVisual = default(bool);
+        bool estaEnCampoVisual = false;
         var posicionInicial = vistaPosicinoIni.position;
         var posicionFinal = vistaPosicinoFin1.position;
         var posicionFinal2 = vistaPosicinoFin2.position;
@@ -178,13 +176,13 @@ public class playersFunctions : MonoBehaviour
             bloqueoMouse = true;
             cambiarEstadoAnimacion("Atack1");
             modelo.transform.LookAt(targetPosition);
-            tiempoAnimacionTemp = tiempoAnimacionTemp + (double)(1 * Time.deltaTime);
+            tiempoAnimacionTemp = tiempoAnimacionTemp + 1 * Time.deltaTime;
             if (!(tiempoAnimacion <= tiempoAnimacionTemp))
             {
                 if ((!atacado && !(tiempoAnimacionTemp <= cuadrarEfecto)))
                 {
-                    GameObject efecto01 = (GameObject)Instantiate(efectoAtaque, efectoEnArma.transform.position, efectoEnArma.transform.rotation);
-                    efecto01.transform.parent = efectoEnArma.transform;
+                    GameObject efecto = (GameObject)Instantiate(efectoAtaque, efectoEnArma.transform.position, efectoEnArma.transform.rotation);
+                    efecto.transform.parent = efectoEnArma.transform;
                     Instantiate(sonidoAtaque, posicionPoder.position, transform.rotation);
                     enemigosIA monstruosAI = (enemigosIA)target.GetComponent(typeof(enemigosIA));
                     monstruosAI.Vida = monstruosAI.Vida - damage;
@@ -215,7 +213,7 @@ public class playersFunctions : MonoBehaviour
                 }
                 cambiarEstadoAnimacion("Atack1");
                 modelo.transform.LookAt(targetPosition);
-                tiempoAnimacionTemp = tiempoAnimacionTemp + (double)(1 * Time.deltaTime);
+                tiempoAnimacionTemp = tiempoAnimacionTemp + 1 * Time.deltaTime;
                 if (!(tiempoAnimacion <= tiempoAnimacionTemp))
                 {
                     if ((!atacado && !(tiempoAnimacionTemp <= cuadrarEfectoPoder)))
@@ -225,7 +223,7 @@ public class playersFunctions : MonoBehaviour
                             if (!(Mana < 5))
                             {
                                 GameObject podero = (GameObject)Instantiate(poder1, posicionPoder.position, posicionPoder.rotation);
-                                podero.rigidbody.AddRelativeForce(new Vector3(0, (float)0, (float)20), ForceMode.VelocityChange);
+                                podero.rigidbody.AddRelativeForce(new Vector3(0, 0, 20), ForceMode.VelocityChange);
                                 Mana = Mana - 5;
                             }
                         }
@@ -235,7 +233,7 @@ public class playersFunctions : MonoBehaviour
                             if (!(Mana < 5))
                             {
                                 GameObject podero = (GameObject)Instantiate(poder2, posicionPoder.position, posicionPoder.rotation);
-                                podero.rigidbody.AddRelativeForce(new Vector3(0, (float)0, (float)20), ForceMode.VelocityChange);
+                                podero.rigidbody.AddRelativeForce(new Vector3(0, 0, 20), ForceMode.VelocityChange);
                                 Mana = Mana - 5;
                             }
                         }
@@ -282,19 +280,19 @@ public class playersFunctions : MonoBehaviour
         }
     }
 
-    public virtual void presionandoConMouse1(double id)
+    public virtual void presionandoConMouse1(double indiceToque)
     {
-        object ray = null;
+        Ray ray;
         if ((cerrarAplicacion.androidSo))
         {
-            ray = Camera.main.ScreenPointToRay(Input.GetTouch((int)id).position);
+            ray = Camera.main.ScreenPointToRay(Input.GetTouch((int)indiceToque).position);
         }
         else
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         }
 
-        if (Physics.Raycast((Ray)ray, out selected, Mathf.Infinity, layerMask))
+        if (Physics.Raycast(ray, out selected, Mathf.Infinity, layerMask))
         {
             if (selected.collider.gameObject.tag == "EnemigosTag")
             {
@@ -329,32 +327,32 @@ public class playersFunctions : MonoBehaviour
         }
     }
 
-    public virtual void presionandoConMouse2(double id)
+    public virtual void presionandoConMouse2(double indiceToque)
     {
-        object ray = null;
+        Ray ray;
         if ((cerrarAplicacion.androidSo))
         {
-            ray = Camera.main.ScreenPointToRay(Input.GetTouch((int)id).position);
+            ray = Camera.main.ScreenPointToRay(Input.GetTouch((int)indiceToque).position);
         }
         else
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         }
 
-        if (Physics.Raycast((Ray)ray, out selected, Mathf.Infinity, layerMask))
+        if (Physics.Raycast(ray, out selected, Mathf.Infinity, layerMask))
         {
             if (selected.collider.gameObject.tag == "EnemigosTag")
             {
-                Vector3 localizacionUtil6 = new Vector3(selected.collider.gameObject.transform.position.x, transform.position.y, selected.collider.gameObject.transform.position.z);
-                modelo.transform.LookAt(localizacionUtil6);
-                targetPosition = localizacionUtil6;
+                Vector3 puntoObjetivo = new Vector3(selected.collider.gameObject.transform.position.x, transform.position.y, selected.collider.gameObject.transform.position.z);
+                modelo.transform.LookAt(puntoObjetivo);
+                targetPosition = puntoObjetivo;
                 estados = "poder";
             }
             else
             {
-                Vector3 localizacionUtil6 = new Vector3(selected.point.x, transform.position.y, selected.point.z);
-                modelo.transform.LookAt(localizacionUtil6);
-                targetPosition = localizacionUtil6;
+                Vector3 puntoObjetivo = new Vector3(selected.point.x, transform.position.y, selected.point.z);
+                modelo.transform.LookAt(puntoObjetivo);
+                targetPosition = puntoObjetivo;
                 estados = "poder";
             }
         }
@@ -423,9 +421,8 @@ public class playersFunctions : MonoBehaviour
 
     public virtual void cambiarEstadoAnimacion(string animacio)
     {
-        animacionPlayer script2 = null;
-        script2 = (animacionPlayer)modeloAnimado.gameObject.GetComponent(typeof(animacionPlayer));
-        script2.estados = animacio;
+        animacionPlayer animaciones = (animacionPlayer)modeloAnimado.gameObject.GetComponent(typeof(animacionPlayer));
+        animaciones.estados = animacio;
     }
 
     public virtual void regresarAnimacion(string animacio)
@@ -435,7 +432,7 @@ public class playersFunctions : MonoBehaviour
 
     public virtual void atacandoEnemigo()
     {
-        tiempoAtaqueTemp = tiempoAtaqueTemp + (double)(1 * Time.deltaTime);
+        tiempoAtaqueTemp = tiempoAtaqueTemp + 1 * Time.deltaTime;
         if ((!(tiempoAtaqueTemp <= tiempoAtaque)))
         {
             if (target != null)
@@ -460,7 +457,7 @@ public class playersFunctions : MonoBehaviour
                         if ((crearProyectil))
                         {
                             GameObject proyectil = (GameObject)Instantiate(balaProyectil, posicionPoder.position, posicionPoder.rotation);
-                            proyectil.rigidbody.AddRelativeForce(new Vector3(0, (float)0, (float)50), ForceMode.VelocityChange);
+                            proyectil.rigidbody.AddRelativeForce(new Vector3(0, 0, 50), ForceMode.VelocityChange);
                         }
 
                         atacado = true;
@@ -556,7 +553,7 @@ public class playersFunctions : MonoBehaviour
     {
         if (!(Mana >= 100))
         {
-            contandoMana = contandoMana + (double)(1 * Time.deltaTime);
+            contandoMana = contandoMana + 1 * Time.deltaTime;
             if ((!(contandoMana <= 5)))
             {
                 Mana = Mana + 5;
@@ -568,8 +565,8 @@ public class playersFunctions : MonoBehaviour
     public virtual void contandoDedos()
     {
         int fingerCount = 0;
-        foreach (Touch ua in Input.touches)
-            if ((ua.phase != TouchPhase.Ended && ua.phase != TouchPhase.Canceled))
+        foreach (Touch touch in Input.touches)
+            if ((touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled))
                 fingerCount++;
         fingerCountTemp = fingerCount;
     }
