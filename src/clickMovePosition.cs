@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -38,7 +37,7 @@ public class clickMovePosition : MonoBehaviour
     private bool presionadoMonstruo;
     private bool poderUsando;
     private double segundos;
-    private double randonNumber = 1;
+    private double varianteAtaque = 1;
     private double estadoAtaque;
     private bool creadoAfecto;
 
@@ -215,17 +214,17 @@ public class clickMovePosition : MonoBehaviour
 
         if (!poderUsando)
         {
-            var one = vision1.position;
-            var one2 = vision2.position;
+            var inicio1 = vision1.position;
+            var fin1 = vision2.position;
 
-            var two = vision3.position;
-            var two2 = vision4.position;
+            var inicio2 = vision3.position;
+            var fin2 = vision4.position;
 
-            var tree = vision5.position;
-            var tree2 = vision6.position;
-            if ((Physics.Linecast(one, one2, out distanciaObjeto, layerMask)) ||
-                (Physics.Linecast(two, two2, out distanciaObjeto, layerMask)) ||
-                (Physics.Linecast(tree, tree2, out distanciaObjeto, layerMask)))
+            var inicio3 = vision5.position;
+            var fin3 = vision6.position;
+            if ((Physics.Linecast(inicio1, fin1, out distanciaObjeto, layerMask)) ||
+                (Physics.Linecast(inicio2, fin2, out distanciaObjeto, layerMask)) ||
+                (Physics.Linecast(inicio3, fin3, out distanciaObjeto, layerMask)))
             {
                 if (distanciaObjeto.collider.gameObject.tag == "EnemigosTag")
                 {
@@ -292,30 +291,30 @@ public class clickMovePosition : MonoBehaviour
     public virtual void atacando()
     {
         transform.position = Vector3.MoveTowards(transform.position, transform.position, (float) (smooth*Time.deltaTime));
-        float dj = 0;
+        float distancia = 0;
         if (segundos < 0.8f)
         {
             segundos += 1*Time.deltaTime;
-            if (randonNumber == 1) animaciones.estados = "Atack1";
-            if (randonNumber == 2) animaciones.estados = "Atack2";
+            if (varianteAtaque == 1) animaciones.estados = "Atack1";
+            if (varianteAtaque == 2) animaciones.estados = "Atack2";
 
-            if (randonNumber == 1 && segundos > 0.8f && !creadoAfecto)
+            if (varianteAtaque == 1 && segundos > 0.8f && !creadoAfecto)
             {
-                dj = Vector3.Distance(objetivoMarcado.transform.position, transform.position);
-                if (dj < 3)
+                distancia = Vector3.Distance(objetivoMarcado.transform.position, transform.position);
+                if (distancia < 3)
                 {
-                    Debug.Log("persecucion " + dj);
+                    Debug.Log("persecucion " + distancia);
                     Instantiate(efectoGolpe, posicionEfecto.position, posicionEfecto.rotation);
                     creadoAfecto = true;
                 }
             }
 
-            if (randonNumber == 2 && segundos > 0.8f && !creadoAfecto)
+            if (varianteAtaque == 2 && segundos > 0.8f && !creadoAfecto)
             {
-                var dista = Vector3.Distance(objetivoMarcado.transform.position, transform.position);
-                if (dista < 3)
+                distancia = Vector3.Distance(objetivoMarcado.transform.position, transform.position);
+                if (distancia < 3)
                 {
-                    Debug.Log("persecucion " + dista);
+                    Debug.Log("persecucion " + distancia);
                     Instantiate(efectoGolpe, posicionEfecto.position, posicionEfecto.rotation);
                     creadoAfecto = true;
                 }
@@ -329,8 +328,8 @@ public class clickMovePosition : MonoBehaviour
             animaciones.animation.Rewind(animaciones.atack1Animacion.name);
             animaciones.animation.Rewind(animaciones.atack2Animacion.name);
             animaciones.animation.Rewind(animaciones.atack3Animacion.name);
-            if (randonNumber == 1) randonNumber = 2;
-            else randonNumber = 1;
+            if (varianteAtaque == 1) varianteAtaque = 2;
+            else varianteAtaque = 1;
             estadoAtaque = 0;
         }
     }
