@@ -75,13 +75,13 @@ public class EscenarioDatos : MonoBehaviour {
 		encontrarPosicion1=GameObject.Find("companero1");
 		encontrarPosicion2=GameObject.Find("companero2");
 		
-		int ccc = personajesModelos.Length;
+		int numeroPersonajes = personajesModelos.Length;
 		
-		if (ccc==2)
+		if (numeroPersonajes==2)
 		{
 			inicializarPersonajes(1);
 		}
-		else if (ccc==3)
+		else if (numeroPersonajes==3)
 		{
 			inicializarPersonajes(1);
 			inicializarPersonajes(2);
@@ -133,12 +133,12 @@ public class EscenarioDatos : MonoBehaviour {
 				enemigosIA enemigosIAScript = (enemigosIA)monstruo1Object[n].GetComponent(typeof(enemigosIA));
 				if (enemigosIAScript.Vida>0)
 				{
-					int ccc = personajes.Length;
-					if (ccc==1)
+					int numeroPersonajes = personajes.Length;
+					if (numeroPersonajes==1)
 					{
 						enemigosIAScript.targetObject=personajes[0];
 					}
-					else if (ccc==2)
+					else if (numeroPersonajes==2)
 					{
 						float dist01 = Vector3.Distance(personajes[0].transform.position,monstruo1Object[n].transform.position);
 						float dist02 = Vector3.Distance(personajes[1].transform.position,monstruo1Object[n].transform.position);
@@ -152,7 +152,7 @@ public class EscenarioDatos : MonoBehaviour {
 							enemigosIAScript.targetObject=personajes[1];
 						}
 					}
-					else if (ccc==3)
+					else if (numeroPersonajes==3)
 					{
 						float dist01 = Vector3.Distance(personajes[0].transform.position,monstruo1Object[n].transform.position);
 						float dist02 = Vector3.Distance(personajes[1].transform.position,monstruo1Object[n].transform.position);
@@ -190,29 +190,27 @@ public class EscenarioDatos : MonoBehaviour {
 	public void calcularMana (double manaNumber)
 	{
 		VidaManaAnimacion VidaManaAnimacionScript = (VidaManaAnimacion)mana.GetComponent(typeof(VidaManaAnimacion));
-		double al = manaNumber;
-		
-		if (al==100){VidaManaAnimacionScript.textureActual=0;}
-		else if (al==95){VidaManaAnimacionScript.textureActual=1;}
-		else if (al==90){VidaManaAnimacionScript.textureActual=2;}
-		else if (al==85){VidaManaAnimacionScript.textureActual=3;}
-		else if (al==80){VidaManaAnimacionScript.textureActual=4;}
-		else if (al==75){VidaManaAnimacionScript.textureActual=5;}
-		else if (al==70){VidaManaAnimacionScript.textureActual=6;}
-		else if (al==65){VidaManaAnimacionScript.textureActual=7;}
-		else if (al==60){VidaManaAnimacionScript.textureActual=8;}
-		else if (al==55){VidaManaAnimacionScript.textureActual=9;}
-		else if (al==50){VidaManaAnimacionScript.textureActual=10;}
-		else if (al==45){VidaManaAnimacionScript.textureActual=11;}
-		else if (al==40){VidaManaAnimacionScript.textureActual=12;}
-		else if (al==35){VidaManaAnimacionScript.textureActual=13;}
-		else if (al==30){VidaManaAnimacionScript.textureActual=14;}
-		else if (al==25){VidaManaAnimacionScript.textureActual=15;}
-		else if (al==20){VidaManaAnimacionScript.textureActual=16;}
-		else if (al==15){VidaManaAnimacionScript.textureActual=17;}
-		else if (al==10){VidaManaAnimacionScript.textureActual=18;}
-		else if (al==5){VidaManaAnimacionScript.textureActual=19;}
-		else if (al==0){VidaManaAnimacionScript.textureActual=20;}
+		if (manaNumber==100){VidaManaAnimacionScript.textureActual=0;}
+		else if (manaNumber==95){VidaManaAnimacionScript.textureActual=1;}
+		else if (manaNumber==90){VidaManaAnimacionScript.textureActual=2;}
+		else if (manaNumber==85){VidaManaAnimacionScript.textureActual=3;}
+		else if (manaNumber==80){VidaManaAnimacionScript.textureActual=4;}
+		else if (manaNumber==75){VidaManaAnimacionScript.textureActual=5;}
+		else if (manaNumber==70){VidaManaAnimacionScript.textureActual=6;}
+		else if (manaNumber==65){VidaManaAnimacionScript.textureActual=7;}
+		else if (manaNumber==60){VidaManaAnimacionScript.textureActual=8;}
+		else if (manaNumber==55){VidaManaAnimacionScript.textureActual=9;}
+		else if (manaNumber==50){VidaManaAnimacionScript.textureActual=10;}
+		else if (manaNumber==45){VidaManaAnimacionScript.textureActual=11;}
+		else if (manaNumber==40){VidaManaAnimacionScript.textureActual=12;}
+		else if (manaNumber==35){VidaManaAnimacionScript.textureActual=13;}
+		else if (manaNumber==30){VidaManaAnimacionScript.textureActual=14;}
+		else if (manaNumber==25){VidaManaAnimacionScript.textureActual=15;}
+		else if (manaNumber==20){VidaManaAnimacionScript.textureActual=16;}
+		else if (manaNumber==15){VidaManaAnimacionScript.textureActual=17;}
+		else if (manaNumber==10){VidaManaAnimacionScript.textureActual=18;}
+		else if (manaNumber==5){VidaManaAnimacionScript.textureActual=19;}
+		else if (manaNumber==0){VidaManaAnimacionScript.textureActual=20;}
 	}
 	
 	public void actualizandoMana ()
@@ -221,7 +219,7 @@ public class EscenarioDatos : MonoBehaviour {
 		
 		if (manaActual!=playersFunctionsScript.Mana)
 		{
-			calcularMana((double)playersFunctionsScript.Mana);
+			calcularMana(playersFunctionsScript.Mana);
 			
 			manaActual=playersFunctionsScript.Mana;
 		}
@@ -260,9 +258,9 @@ public class EscenarioDatos : MonoBehaviour {
 	public void contandoDedos ()
 	{
 		double fingerCount=0;
-		foreach (Touch tt in Input.touches)
+		foreach (Touch touch in Input.touches)
 		{
-			if (( ((tt.phase!=TouchPhase.Ended)) && ((tt.phase!=TouchPhase.Canceled)) ))
+			if (( ((touch.phase!=TouchPhase.Ended)) && ((touch.phase!=TouchPhase.Canceled)) ))
 			{
 				fingerCount++;
 			}
@@ -293,13 +291,13 @@ public class EscenarioDatos : MonoBehaviour {
 			}
 			
 			
-			int ccc = personajesModelos.Length;
+			int numeroPersonajes = personajesModelos.Length;
 			
-			if (ccc==2)
+			if (numeroPersonajes==2)
 			{
 				buscandoEnemigosIA1(1);
 			}
-			else if (ccc==3)
+			else if (numeroPersonajes==3)
 			{
 				buscandoEnemigosIA1(1);
 				buscandoEnemigosIA1(2);
