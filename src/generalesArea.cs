@@ -157,16 +157,16 @@ public class generalesArea : UnityEngine.MonoBehaviour
                         energias[(int) a] = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.energia, posicion.position, posicion.rotation);
                         this.temporalPosicion = posicion.position;
                         this.temporalPosicion.y = this.temporalPosicion.y + 1.5f;
-                        energias[(int) a].gameObject.rigidbody.AddExplosionForce((float) 350, this.temporalPosicion, (float) 300, 4.0f);
-                        randomNumber2 = ((double) (UnityEngine.Random.Range(1, 5)));
+                        energias[(int) a].gameObject.rigidbody.AddExplosionForce(350, this.temporalPosicion, 300, 4.0f);
+                        randomNumber2 = UnityEngine.Random.Range(1, 5);
                         if (randomNumber2 == 1)
-                            energias[(int) a].rigidbody.AddForce((float) 100, (float) 0, (float) 50);
+                            energias[(int) a].rigidbody.AddForce(100, 0, 50);
                         if (randomNumber2 == 2)
-                            energias[(int) a].rigidbody.AddForce((float) -100, (float) 0, (float) 50);
+                            energias[(int) a].rigidbody.AddForce(-100, 0, 50);
                         if (randomNumber2 == 3)
-                            energias[(int) a].rigidbody.AddForce((float) 50, (float) 0, (float) -100);
+                            energias[(int) a].rigidbody.AddForce(50, 0, -100);
                         if (randomNumber2 == 4)
-                            energias[(int) a].rigidbody.AddForce((float) -50, (float) 0, (float) -100);
+                            energias[(int) a].rigidbody.AddForce(-50, 0, -100);
                     }
                     cantidadEnergia += cantidadT;
                 }
@@ -183,7 +183,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                     enemigoId = 10000;
                     idMenor = 0;
                     idMenorDis = 10000;
-                    for (int a = 0; a < ((System.Array) enemigos).Length; a++)
+                    for (int a = 0; a < enemigos.Length; a++)
                         if (enemigos[a] != null) {
                             obtenerId = ((players) enemigos[a].gameObject.GetComponent(typeof(players)));
                             if (!obtenerId.evento && obtenerId.vida > 0) {
@@ -226,7 +226,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                 }
         public virtual bool verificarDistanciasAliados(UnityEngine.GameObject[] personaje, UnityEngine.Transform punto, int id, double distant) {
                     aliadoMuyserca = false;
-                    for (int a = 0; a < ((System.Array) personaje).Length; a++)
+                    for (int a = 0; a < personaje.Length; a++)
                         if (personaje[a] != null) {
                             this.obtenerAtributosAliados2 = ((players) personaje[a].gameObject.GetComponent(typeof(players)));
                             if (this.obtenerAtributosAliados2.id != id && !this.obtenerAtributosAliados2.evento && this.obtenerAtributosAliados2.vida > 0) {
@@ -374,7 +374,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
         public virtual void inciarAtaque(UnityEngine.GameObject[] personaje, UnityEngine.GameObject[] enemigos, int id, double[] distanciasPlay, double alcance, int idMonstruo) {
                     this.jugador = ((players) personaje[id].gameObject.GetComponent(typeof(players)));
                     if (this.jugador.usaMagias) {
-                        randomNumber = ((double) (UnityEngine.Random.Range(0, 11)));
+                        randomNumber = UnityEngine.Random.Range(0, 11);
                         if (this.randomNumber > 6)
                             lanzarMagias(personaje, enemigos, id, idMonstruo);
                         else
@@ -426,7 +426,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                             this.propiedades1.ocacionarDano = false;
                         }
                         if (paneles[0] != null)
-                            paneles[0].guiTexture.texture = (UnityEngine.Texture) this.propiedades1.habilidadesIcon[(int) this.propiedades1.HabilidadActual];
+                            paneles[0].guiTexture.texture = this.propiedades1.habilidadesIcon[(int) this.propiedades1.HabilidadActual];
                         this.propiedades1.funcionesGenerales();
                     }
                     if (numeroPlayers > 1) {
@@ -461,7 +461,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                             jugador = ((players) monstruos[a].gameObject.GetComponent(typeof(players)));
                             if ((!(jugador.evento)) && jugador.tipoUnidad != "personaje") {
                                 if ((!cerrarAplicacion.JuegoPausado) && (!activandoSecuencias))
-                                    seguirAlJugadorMonstruos(monstruos, jugadores, a, this.distanciasPlayers, (double) distanciaEnemiDetect);
+                                    seguirAlJugadorMonstruos(monstruos, jugadores, a, this.distanciasPlayers, distanciaEnemiDetect);
                             }
                             if (!cerrarAplicacion.JuegoPausado)
                                 jugador.estadoPlayer();
@@ -547,7 +547,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                             spotLigh.transform.position = this.posicionNueva;
                             spotLigh.active = true;
                             if (!sinluces)
-                                luces.light.intensity = (float) 0;
+                                luces.light.intensity = 0;
                         }
                         bolasDeEnergiaSeguir();
                     }
