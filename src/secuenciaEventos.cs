@@ -1223,37 +1223,37 @@ public class secuenciaEventos : MonoBehaviour
 
 	public virtual void ponerObjetivo(GameObject personaje, int objetivo)
 	{
-		players cookiesPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
-		cookiesPersonaje.objetivoID = objetivo;
+		players atributosPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
+		atributosPersonaje.objetivoID = objetivo;
 	}
 
 	public virtual void cambiarEstado(GameObject personaje, string estado)
 	{
-		players cookiesPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
-		cookiesPersonaje.modeloAnimado.animation.Rewind();
-		cookiesPersonaje.estados = estado;
+		players atributosPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
+		atributosPersonaje.modeloAnimado.animation.Rewind();
+		atributosPersonaje.estados = estado;
 	}
 
 	public virtual void moverARuta(GameObject personaje, Transform posicion, Transform mirarTr, bool mirar)
 	{
 		if (personaje != null)
 		{
-			players cookiesPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
-			cookiesPersonaje.evento = true;
-			cookiesPersonaje.targetPosition = posicion.position;
+			players atributosPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
+			atributosPersonaje.evento = true;
+			atributosPersonaje.targetPosition = posicion.position;
 			if (personaje.transform.position == posicion.position)
 			{
 				if (mirar)
 				{
-					cookiesPersonaje.modelo.transform.LookAt(mirarTr);
+					atributosPersonaje.modelo.transform.LookAt(mirarTr);
 				}
-				cookiesPersonaje.atravesar = false;
-				cookiesPersonaje.estados = "espera";
+				atributosPersonaje.atravesar = false;
+				atributosPersonaje.estados = "espera";
 			}
 			else
 			{
-				cookiesPersonaje.atravesar = true;
-				cookiesPersonaje.estados = "corriendo";
+				atributosPersonaje.atravesar = true;
+				atributosPersonaje.estados = "corriendo";
 			}
 		}
 	}
@@ -1264,10 +1264,10 @@ public class secuenciaEventos : MonoBehaviour
 		{
 			if (generalesArea.monstruos[indice] != null)
 			{
-				players cookiesPersonaje = (players) generalesArea.monstruos[indice].gameObject.GetComponent(typeof(players));
-				if (cookiesPersonaje.vida != 0)
+				players atributosPersonaje = (players) generalesArea.monstruos[indice].gameObject.GetComponent(typeof(players));
+				if (atributosPersonaje.vida != 0)
 				{
-					cookiesPersonaje.vida = 0;
+					atributosPersonaje.vida = 0;
 				}
 			}
 		}
@@ -1285,8 +1285,8 @@ public class secuenciaEventos : MonoBehaviour
 
 	public virtual void ponerEnEvento(GameObject personaje, bool evento)
 	{
-		players cookiesPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
-		cookiesPersonaje.evento = evento;
+		players atributosPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
+		atributosPersonaje.evento = evento;
 	}
 
 	public virtual void detenerMonstruos(int desde, int hasta)
@@ -1301,26 +1301,26 @@ public class secuenciaEventos : MonoBehaviour
 	{
 		if (personaje != null)
 		{
-			players cookiesPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
+			players atributosPersonaje = (players) personaje.gameObject.GetComponent(typeof(players));
 			float distanciaJugador0 = Vector3.Distance(personaje.transform.position, generalesArea.jugadores[0].transform.position);
 			float distanciaJugador1 = Vector3.Distance(personaje.transform.position, generalesArea.jugadores[1].transform.position);
-			if (cookiesPersonaje.evento)
+			if (atributosPersonaje.evento)
 			{
-				cookiesPersonaje.targetPosition = posicion.position;
-				cookiesPersonaje.estados = "corriendo";
+				atributosPersonaje.targetPosition = posicion.position;
+				atributosPersonaje.estados = "corriendo";
 				if (personaje.transform.position == posicion.position)
 				{
-					cookiesPersonaje.evento = false;
+					atributosPersonaje.evento = false;
 				}
 				if (!(distanciaJugador1 >= 6))
 				{
-					cookiesPersonaje.evento = false;
-					cookiesPersonaje.estados = "espera";
+					atributosPersonaje.evento = false;
+					atributosPersonaje.estados = "espera";
 				}
 				if (!(distanciaJugador0 >= 6))
 				{
-					cookiesPersonaje.evento = false;
-					cookiesPersonaje.estados = "espera";
+					atributosPersonaje.evento = false;
+					atributosPersonaje.estados = "espera";
 				}
 			}
 		}
