@@ -4,17 +4,17 @@ public class detectarCollsion : MonoBehaviour
 {
 
 	public bool chocando;
-	public virtual new void Start()
+	public virtual void Start()
 	{
 
 	}
 
-	public virtual new void Update()
+	public virtual void Update()
 	{
 
 	}
 
-	public virtual new void OnCollisionEnter(Collision collision)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
 		if ((collision.collider.tag == "EnemigosTag"))
 		{
@@ -23,7 +23,7 @@ public class detectarCollsion : MonoBehaviour
 		}
 	}
 
-	public virtual new void OnCollisionStay(Collision collision)
+	public virtual void OnCollisionStay(Collision collision)
 	{
 		if ((collision.collider.tag == "EnemigosTag"))
 		{

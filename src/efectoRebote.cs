@@ -7,16 +7,16 @@ public class efectoRebote : MonoBehaviour
 	public double velocidad = 0.5f;
 	private int Estados;
 	private double tiempoTemp;
-	public virtual new void Start()
+	public virtual void Start()
 	{
 
 	}
 
-	public virtual new void Update()
+	public virtual void Update()
 	{
 		if ((efecto))
 		{
-			tiempoTemp = tiempoTemp + (double)(1 * Time.deltaTime);
+			tiempoTemp = tiempoTemp + 1 * Time.deltaTime;
 
 			switch (Estados)
 			{

@@ -59,7 +59,7 @@ public class playersFunctions : MonoBehaviour
 	private double ataqueCopiado;
 	public GameObject efectoExtra;
 	public Transform efectoExtraPosicion;
-    public virtual new void Start()
+    public virtual void Start()
     {
         if (id != 0)
         {
@@ -571,7 +571,7 @@ public class playersFunctions : MonoBehaviour
         fingerCountTemp = fingerCount;
     }
 
-    public virtual new void Update()
+    public virtual void Update()
     {
         if (!(Vida <= 0))
         {
