@@ -16,19 +16,9 @@ public class camaraDiablo : MonoBehaviour
 	}
     public virtual void Update()
     {
-    	float x = (float)(target.position.x + distanceX);
-        float y = (float)(target.position.y + distanceAltura);
+	Vector3 destino = target.TransformPoint (new Vector3 ((float)distanceX, (float)distanceAltura, (float)distanceZ));	
 
-	Vector3 destino, vt;
-	float dist;
-
-	destino = new Vector3(x, y, (float)(target.position.z + distanceZ));
-
-	vt = target.TransformPoint (new Vector3 ((float)distanceX, (float)distanceAltura, (float)distanceZ));	
-
-	dist = Vector3.Distance (target.position, transform.position);
-
-	transform.position = Vector3.SmoothDamp (transform.position, vt, ref velocity, smoothTime);
+	transform.position = Vector3.SmoothDamp (transform.position, destino, ref velocity, smoothTime);
 
     }
     public virtual void Main()

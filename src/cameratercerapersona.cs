@@ -20,15 +20,15 @@ public class cameratercerapersona : MonoBehaviour
 		if( acc == 0) curDist=(int)(maxDist);
 		else curDist=(int)(minDist);
 		transform.LookAt (target.transform);
-		float curDist2 = Vector3.Distance(transform.position, target.transform.position);
-		if (curDist2 > curDist)
+		float distancia = Vector3.Distance(transform.position, target.transform.position);
+		if (distancia > curDist)
 			acc = Mathf.Min(acc + 2, speed);
 		else
 			acc = Mathf.Max(acc - 2, 0);
 		if (acc > 0) {
 			Vector3 forward = transform.TransformDirection(new Vector3(0, 0,acc*Time.deltaTime));
 	    	CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
-			CollisionFlags flags = controller.Move(forward);
+			controller.Move(forward);
 		}   
     }
     public virtual void Main()

@@ -41,16 +41,13 @@ public class tercerCameraController : MonoBehaviour
 		float angles = Mathf.SmoothDampAngle(transform.eulerAngles.y, target.eulerAngles.y + rotarCamara, ref yVelocity, smooth);
 		float x = target.position.x + camaraX;
 		float y = target.position.y + camaraY;
-		Vector3 position = target.position;
-		Vector3 vector = new Vector3(x, y, position.z + camaraZ);
-		Vector3 vector2 = vector;
+		Vector3 puntoMirada = new Vector3(x, y, target.position.z + camaraZ);
 		// The wheel axis times 10 shifts the zoom, clamped to 3..10 by default; the int cast
 		// truncates, so 5 - 0.5 = 4.5 becomes 4.
-		distance2 = (int)Mathf.Clamp(distance2 - Input.GetAxis("Mouse ScrollWheel") * 10, (float)distanceMin, (float)distanceMax);
+		distance2 = (int)Mathf.Clamp(distance2 - Input.GetAxis("Mouse ScrollWheel") * 10, distanceMin, distanceMax);
 		// Rotating the back-and-up offset by the eased yaw swings the camera around the pivot
 		// rather than moving it along world axes.
-		vector2 += Quaternion.Euler((float)0, angles, (float)0) * new Vector3((float)0, distanceAltura, (float)(-distance2));
-		transform.position = vector2;
-		transform.LookAt(vector);
+		transform.position = puntoMirada + Quaternion.Euler(0, angles, 0) * new Vector3(0, distanceAltura, -distance2);
+		transform.LookAt(puntoMirada);
 	}
 }
