@@ -28,12 +28,11 @@ public class armas : MonoBehaviour
     {
 		ContactPoint contact = collsionando.contacts[0];
 		Vector3 explosionPos = contact.point;
-		Quaternion rot = Quaternion.identity;
-		rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
+		Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
 		if(efectoExplosion)Instantiate(explosion, explosionPos, rot); 
 		if(collsionando.gameObject.tag == "EnemigosTag" || collsionando.gameObject.tag == "JugadorTag"){
-		players myscript3 = (players)collsionando.gameObject.GetComponent(typeof(players));
-			myscript3.vida = (int)(myscript3.vida - dano);
+		players atributos = (players)collsionando.gameObject.GetComponent(typeof(players));
+			atributos.vida = (int)(atributos.vida - dano);
  		}
 		if(destruirContacto)Destroy(gameObject);
     }

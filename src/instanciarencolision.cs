@@ -12,8 +12,8 @@ public class instanciarencolision : MonoBehaviour {
 	public Transform posicion;
 	public virtual void OnCollisionEnter(Collision collsionando){
 		if (collsionando.gameObject.name == "Terrain") {
-			double aleatorio =UnityEngine.Random.Range(0,2);
-			crearAlChocar (objetos3D[(int)aleatorio]);
+			int aleatorio =UnityEngine.Random.Range(0,2);
+			crearAlChocar (objetos3D[aleatorio]);
 		}
 	}
 	private void crearAlChocar(GameObject objetos){

@@ -34,9 +34,9 @@ public class musicaAuto : MonoBehaviour
 		{
 			return;
 		}
-		if (!(tiempoDeEspera <= (double)0))
+		if (!(tiempoDeEspera <= 0))
 		{
-			tiempoDeEspera -= (double)1 * Time.deltaTime;
+			tiempoDeEspera -= 1 * Time.deltaTime;
 			return;
 		}
 		audio.Play();

@@ -21,19 +21,19 @@ public class scroll : MonoBehaviour {
 	
 	public string tipo="mana";
 	
-	public double xxxxx=-(float)45;
-	public double yyy=(float)4.15f;
+	public double xxxxx=-45;
+	public double yyy=4.15f;
 	
 	public Rect windowRect1;
 	
 	public scroll ()
 	{
-		windowRect1 = new Rect((float)xxxxx,(float)yyy, (float)114.26f, (float)negroPorcentaje);
+		windowRect1 = new Rect((float)xxxxx,(float)yyy, 114.26f, (float)negroPorcentaje);
 	}
 	
 	public void OnGUI ()
 	{
-		windowRect1=GUI.Window(GetInstanceID(), new Rect((float)xxxxx,(float)yyy, (float)114.26f, (float)negroPorcentaje), DoMyWindow ,string.Empty,style);
+		windowRect1=GUI.Window(GetInstanceID(), new Rect((float)xxxxx,(float)yyy, 114.26f, (float)negroPorcentaje), DoMyWindow ,string.Empty,style);
 	}
 	
 	public void DoMyWindow (int windowID)
