@@ -397,7 +397,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                     this.jugador.objetivoID = idMonstruo;
                     this.jugador.estados = "atacando";
                 }
-        public virtual void ponerIdUnidad(int unidad, string tipo, int layer, string inteligenci, bool evento) {
+        public virtual void ponerIdUnidad(int unidad, string tipo, int layer, string tipoUnidad, bool evento) {
                     if (tipo == "EnemigosTag") {
                         propiedades = ((players) monstruos[unidad].gameObject.GetComponent(typeof(players)));
                         monstruos[unidad].tag = tipo;
@@ -411,7 +411,7 @@ public class generalesArea : UnityEngine.MonoBehaviour
                         propiedades.evento = evento;
                     }
                     propiedades.id = unidad;
-                    propiedades.tipoUnidad = inteligenci;
+                    propiedades.tipoUnidad = tipoUnidad;
                 }
         public virtual void ponerOrdenMerc(int merc1, int merc2, int merc3) {
                     if (jugadores[merc1] != null) {
